@@ -1,0 +1,20 @@
+using System;
+namespace Obremex.Gather.Model
+{
+	/// <summary>
+	/// FileEntity:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class FileEntity:Obremex.Gather.Model.Dummy.FileEntity
+	{
+		
+		
+		/// <summary>
+		/// Adds no members; all fields come from the Dummy base.
+		/// </summary>
+		public FileEntity()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+namespace Obremex.Gather.Model
+{	
+	/// <summary>
+	/// ResultCache:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class ResultCache:Obremex.Gather.Model.Dummy.ResultCache
+	{
+		
+		/// <summary>
+		/// Adds no members; all fields come from the Dummy base.
+		/// </summary>
+		public ResultCache()
+		{
+			
+		}
+    }
+}
