@@ -3,7 +3,7 @@ using Microsoft.Scripting.Hosting;
 using IronPython.Hosting;
 using Obremex.CommonLib.App;
 using Obremex.CommonLib.Util;
-using Obremex.Gather.Controls;
+using List = IronPython.Runtime.PythonList;
 using IronPython.Runtime;
 using System.Collections;
 using System.Collections.Generic;
