@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Obremex.Download.Album.Custom
+{
+    public class ExpertSettingForm : Form
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using System.Diagnostics;
+using System.Windows.Forms;
+using User = Obremex.Framework.WebServiceCaller.User;
+
+namespace Obremex.Download.Engine
+{
+    public class UpdateManager
+    {
+        public static readonly UpdateManager Instance = new UpdateManager();
+
+        /// <summary>
+        /// Starts the program again, then ends this one.
+        /// </summary>
+        public void restart()
+        {
+            ProcessStartInfo start = new ProcessStartInfo(Application.ExecutablePath) { UseShellExecute = false };
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                start = new ProcessStartInfo("mono", "\"" + Application.ExecutablePath + "\"") { UseShellExecute = false };
+            }
+            Process.Start(start);
+            Application.Exit();
+        }
+
+        /// <summary>
+        /// Asks the vendor's update service for a newer version; the service stand-in knows none.
+        /// </summary>
+        public void LiveUpdate()
+        {
+            string data = string.Format("BizCode=GetVersionList&ProductCode={0}&Version={1}", Global.ProductCode, Application.ProductVersion);
+            string reply = User.Instance.WSCall(false, Global.ProductCode, data, "");
+            if (string.IsNullOrEmpty(reply))
+            {
+                MessageBox.Show("未发现新版本，当前已是最新版本。");
+                return;
+            }
+            MessageBox.Show(reply);
+        }
+    }
+}
