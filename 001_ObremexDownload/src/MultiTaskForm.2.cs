@@ -2,7 +2,6 @@ using Obremex.Download.Core;
 using Obremex.CommonLib.Model;
 using Obremex.Download.Album;
 using Obremex.Download.Album.Custom;
-using Obremex.Download.Album.Serial;
 using Obremex.Download.Engine;
 using Obremex.Download.UI;
 using Obremex.Download.MultiTask;
@@ -11,7 +10,6 @@ using Obremex.CommonLib.IO;
 using Obremex.CommonLib.MultiMedia;
 using Obremex.CommonLib.UI.WinForm;
 using Obremex.CommonLib.Util;
-using Obremex.CommonLib.Workflow;
 using Obremex.Framework.UI.WinForm;
 using System;
 using System.Collections;
@@ -26,7 +24,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Obremex.CommonLib.Comm;
 using Obremex.CommonLib.Net;
 using System.Reflection;
 using Newtonsoft.Json;
@@ -43,8 +40,6 @@ using Obremex.Gather.Model;
 using Obremex.Framework.WebServiceCaller;
 using Obremex.Gather.Model.Dummy;
 using System.Dynamic;
-using Obremex.Framework.UI.WinForm.Components;
-using Obremex.Framework.BAL;
 
 namespace Obremex.Download
 {
@@ -71,59 +66,16 @@ namespace Obremex.Download
         /// the flag, and the timer does the rebuild.
         /// </summary>
         private bool is_update_row_data;
-        private bool IsTipUpdateMessage;
-        private IEBrowser Browser1;
-        private IEBrowser Browser2;
-        private IEBrowser Browser3;
         /// <summary>
         /// Filled by update_ui_controls and navigated in tcPanel_Click.
         /// </summary>
         private string _url1 = "";
         private string _url2 = "";
         private string _url3 = "";
-        private SolidBrush brush_tc_font = new SolidBrush(Color.Black);
-        private SolidBrush brush_tc_bg = new SolidBrush(Color.White);
 
         #endregion
 
-        public MultiTaskForm()
-        {
-            InitializeComponent();
-        }
-
         #region 已重构
-        /// <summary>
-        /// Each address from the dialog is added silently and without request history. The grid
-        /// only grows by the number actually queued, so duplicates and rejected inputs add no rows.
-        /// </summary>
-        private void New()
-        {
-            NewTaskForm form = new NewTaskForm();
-            if (form.ShowDialog() == DialogResult.OK)
-            {
-                int newRowNum = 0;//增加的行数
-                foreach (var url in form.site_urls)
-                {
-                    if (add_site(url, null, true, false))
-                        newRowNum++;//增加一行
-                }
-
-                // This flag makes the next timer refresh rebuild the rows, including the sets.
-                is_update_row_data = true;
-
-                dgvTask.RowCount += newRowNum;
-                dgvTask.Invalidate(false);
-            }
-        }
-
-        /// <summary>
-        /// The extra 8 pixels leave room for the 3-pixel top offset used in cbxTemplate_DrawItem.
-        /// </summary>
-        private void cbxTemplate_MeasureItem(object sender, MeasureItemEventArgs e)
-        {
-            e.ItemHeight = cbxTemplate.Font.Height + 8;
-        }
-
         private void cbxTemplate_DrawItem(object sender, DrawItemEventArgs e)
         {
             // WinForms calls DrawItem with an Index of -1 when there is no item to draw.
@@ -143,128 +95,6 @@ namespace Obremex.Download
             brush.Dispose();
         }
         #endregion
-
-        /// <summary>
-        /// Creates a Site from the given template, or from the selected one when none is given, and
-        /// validates the input. On success it records request history and queues the site. It
-        /// returns true only when a new site was queued. silent hides the messages below, except
-        /// the no-site message.
-        /// </summary>
-        private bool add_site(String url, Template template = null, Boolean silent = false, Boolean isInsertDB = true)
-        {
-            if (template == null)
-            {
-                template = cbxTemplate.SelectedItem as Template;
-                if (template == null)
-                    return false;
-            }
-
-            if (string.IsNullOrEmpty(url))
-            {
-                if (!silent)
-                {
-                    MessageBox.Show(this.s("text.input.url.tip", "请输入网址"));
-                    cbxUrl.Focus();
-                }
-
-                return false;
-            }
-
-            Site site = null;
-            switch (template.Type)
-            {
-                case TemplateType.CSharp:
-                case TemplateType.VOD:
-                case TemplateType.Doc:
-                    site = template.CreateSiteInstance();
-                    break;
-                case TemplateType.SVN:
-                    // SVN templates are created against the Rules folder under the startup path.
-                    // The other types take no folder.
-                    site = template.CreateSiteInstance(Application.StartupPath + "\\Rules");
-                    break;
-                case TemplateType.Single:
-                    site = template.CreateSiteInstance();
-                    break;
-                case TemplateType.Collection:
-                    site = template.CreateSiteInstance();
-                    break;
-            }
-
-            if (site == null)
-            {
-                MessageBox.Show(MultiLanguage.GetString("msg.select.website.must", "必须选择一个可用的网站"));
-                return false;
-            }
-
-            site.CurrentTemplate.LoadScripts();
-            // StartUrl and UserArgs both hold the raw input. btnBegin_Click later compares
-            // UserArgs with cbxUrl.Text to choose between resetting and replacing.
-            site.StartUrl = site.UserArgs = url;
-
-            // check_input answers "ok", "error" or "empty". Any other text is taken as a failure
-            // reason and shown to the user.
-            string result = site.check_input(url);
-            switch (result)
-            {
-                case "ok":
-                    {
-                        // History is written before the duplicate check, so re-entering a queued
-                        // address still adds a history row.
-                        if (isInsertDB)
-                            BLL.RequestHistory.add_request_history(new Model.RequestHistory()
-                            {
-                                SiteName = site.CurrentTemplate.Name,
-                                SiteNumber = site.CurrentTemplate.Number,
-                                Url = site.UserArgs
-                            });
-
-                        if (GatherManager.Instance.IsIn(site))
-                        {
-                            if (!silent)
-                                MessageBox.Show("该地址已存在待下载列表中");
-
-                            return false;
-                        }
-
-                        GatherManager.Instance.AddSite(site);
-                        return true;
-                    }
-                case "error":
-                    {
-                        if (!silent)
-                            MessageBox.Show(string.Format("{0}网站不支持类似：{1} 的输入方式，建议先到官网参考教程", site.CurrentTemplate.Name, url));
-                        // This break falls through to the final return false.
-                        break;
-                    }
-                case "empty":
-                    {
-                        return false;
-                    }
-                default:
-                    {
-                        if (!silent)
-                            MessageBox.Show(string.Format("{0}网站不支持类似：{1} 的输入方式，建议先到官网参考教程。\r\n\r\n原因：{2}", site.CurrentTemplate.Name, url, result));
-                        return false;
-                    }
-            }
-            return false;
-        }
-
-        private void btnNew_Click(object sender, EventArgs e)
-        {
-            add_site(cbxUrl.Text, silent: false);
-        }
-
-        Site getSite(String key)
-        {
-            return listDGVRData.GetValue(key) as Site;
-        }
-
-        Set getSet(String key)
-        {
-            return listDGVRData.GetValue(key) as Set;
-        }
 
         /// <summary>
         /// The save-folder check runs before the cancel branch. Cancelling a running job while the
@@ -301,7 +131,7 @@ namespace Obremex.Download
                 btnBegin.Tag = null;
                 lblProgress.Text = MultiLanguage.GetString(Name + ".text.waitting", "已取消，等待完成");
 
-                // Both buttons stay disabled until timerMonitor_Tick sees Pending or Aborted and
+                // Both buttons stay disabled until timerMonitor_Tick sees over or abort and
                 // re-enables btnBegin.
                 btnBegin.Enabled = false;
                 btnPause.Enabled = false;
@@ -344,10 +174,9 @@ namespace Obremex.Download
                 if (gatherCnt == 0)
                 {
                     GatherManager.Instance.ClearSite();
-                    dgvTask.Rows.Clear();
 
                     //begin
-                    if (!add_site(cbxUrl.Text, silent: false))
+                    if (!add_site(cbxUrl.Text, null, silent: false))
                         return;
 
                     this.update_dgv_data();
@@ -374,8 +203,7 @@ namespace Obremex.Download
                     else
                     {
                         GatherManager.Instance.ClearSite();
-                        dgvTask.Rows.Clear();
-                        if (!add_site(cbxUrl.Text, silent: false))
+                        if (!add_site(cbxUrl.Text, null, silent: false))
                             return;
                     }
                 }
@@ -404,6 +232,7 @@ namespace Obremex.Download
                 Global.config.setValue("LastInput", cbxUrl.Text, true);
                 Global.config.setValue("LastTemplateNumber", cbxTemplate.SelectedValue.ToString(), true);
                 Global.config.setValue("ResourceSaveFolder", cbxSaveFolder.Text);
+                Global.logs.AddResult("任务开始：" + cbxUrl.Text, true);
             }
         }
 
@@ -423,281 +252,6 @@ namespace Obremex.Download
             {
                 btnPause.Text = this.s(btnPause.Name, "暂停"); ;
                 GatherManager.Instance.Resume();
-            }
-        }
-
-        //是否选择这个图集
-        bool ExecuteCallbackSelectForm(Site site)
-        {
-            // An IsDownloadAll value of "1" selects every previewed set without a dialog.
-            // Otherwise, the dialog's OK decides whether the site continues.
-            if (Global.config.getValue("IsDownloadAll") == "1")
-            {
-                site.SelectedSets.AddRange(site.PreviewSets);
-                return true;
-            }
-
-            AlbumSelectForm form = new AlbumSelectForm(site);
-            site.LastMessage = MultiLanguage.GetString("text.select.set", "请选择要下载的内容，点“开始”按钮继续");
-            if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-            {
-                return true;
-            }
-            return false;
-        }
-
-        private void nofity_set(Set set)
-        {
-        }
-
-        /// <summary>
-        /// Only Detaching and Downloading request a row rebuild. Other statuses rely on the
-        /// periodic Invalidate.
-        /// </summary>
-        private void nofity_site(Site site)
-        {
-            switch (site.Status)
-            {
-                case SiteStatus.Detaching:
-                    is_update_row_data = true;
-                    break;
-                case SiteStatus.Downloading:
-                    is_update_row_data = true;
-                    break;
-                default:
-                    break;
-            }
-        }
-
-        //刷新表格
-        private void check_update_data()
-        {
-            // Invalidate runs even without a rebuild, so virtual-mode cells repaint with current
-            // status values.
-            if (is_update_row_data)
-            {
-                update_rows_data(this);
-                is_update_row_data = false;
-            }
-            dgvTask.Invalidate(false);
-        }
-
-        /// <summary>
-        /// Flattens the queue into grid rows: each site, followed by its selected sets.
-        /// htMapSiteSet maps a set's row to its parent site's row. Example: site A with two sets
-        /// and site B with one set give rows A(0), a1(1), a2(2), B(3), b1(4) and the map {1:0, 2:0,
-        /// 4:3}.
-        /// </summary>
-        public void update_rows_data(MultiTaskForm form)
-        {
-            DataGridView dgvSite = (DataGridView)form.c("dgvTask", null);
-            //展开树节点
-            List<object> showdata = new List<object>();
-            Hashtable htMapSiteSet = new Hashtable();
-
-            List<Site> sites = GatherManager.Instance.GetAllSites();
-            int icur = 0;
-            foreach (Site site in sites)
-            {
-                showdata.Add(site);
-                icur = showdata.Count - 1;
-                foreach (Set set in site.SelectedSets)
-                {
-                    showdata.Add(set);
-                    htMapSiteSet.Add(showdata.Count - 1, icur);
-                }
-            }
-
-            // RowCount is set before the group cells are linked, so that every index used below
-            // exists in the grid.
-            dgvSite.RowCount = showdata.Count;
-
-            for (int i = 0; i < showdata.Count; i++)
-            {
-                Set set = showdata[i] as Set;
-                if (set != null)
-                {
-                    try
-                    {
-                        DataGridViewGroupCell cell0 = dgvSite[0, i] as DataGridViewGroupCell;
-                        int kk = (int)htMapSiteSet[i];
-                        (dgvSite[0, kk] as DataGridViewGroupCell).AddChildCell(set.Key, cell0);
-                    }
-                    catch (Exception e)
-                    {
-                        Global.logs.AddDebug(e.Message, true);
-                    }
-                }
-            }
-
-            // Readers take a copy of _listSiteSetData under the same lock, so they never see the
-            // list half cleared or half filled.
-            lock (form.lock_site_data)
-            {
-                form._listSiteSetData.Clear();
-                form._htMapSiteSet.Clear();
-
-                form._listSiteSetData.AddRange(showdata);
-                // The form gets its own copy of the map rather than the table built above.
-                form._htMapSiteSet = htMapSiteSet.Clone() as Hashtable;
-            }
-            dgvSite.Invalidate(false);
-        }
-
-        /// <summary>
-        /// timerMonitor has no Interval set, so it uses the WinForms default of 100 ms. The grid
-        /// refresh runs on about ten ticks in every even-numbered second.
-        /// </summary>
-        private void timerMonitor_Tick(object sender, EventArgs e)
-        {
-            lblTip.Text = Global.Tip;
-
-            if (DateTime.Now.Second % 2 == 0)
-            {
-                this.check_update_data();
-            }
-
-            // This fires only on a tick whose millisecond value is 0 or 911. The flag it sets is
-            // acted on by timerCheckOther_Tick, which runs once a minute.
-            if (DateTime.Now.Millisecond % 911 == 0)
-            {
-                DirectoryInfo di = new DirectoryInfo(string.Format(@"{0}\", Application.StartupPath));
-                if (di.GetFiles("*.key").Length != 0)
-                {
-                    IsForceExit = true;
-                }
-                if (di.GetDirectories("*注册机").Length != 0)
-                {
-                    IsForceExit = true;
-                }
-            }
-
-            switch (GatherManager.Instance.Status)
-            {
-                case GatherStatus.Downloading:
-                    {
-                        if (GatherManager.Instance.PlanCount > 0)
-                        {
-                            // The percentage uses the same round-half-to-even rule. For example,
-                            // 37 of 120 is 30.83 and shows 31.
-                            double percnet = Math.Round(100d * GatherManager.Instance.FinishedCount / GatherManager.Instance.PlanCount, 0);
-                            lblProgress.Text = string.Format(this.s("lblProgress.downloading.format", "下载进度：{0}/{1} - {2}%"), GatherManager.Instance.FinishedCount, GatherManager.Instance.PlanCount, percnet);
-
-                            tSmartProgressBar1.Maximum = GatherManager.Instance.PlanCount;
-                            tSmartProgressBar1.Value = GatherManager.Instance.FinishedCount;
-                        }
-                        break;
-                    }
-                case GatherStatus.Pending:
-                case GatherStatus.Aborted:
-                    {
-                        if (GatherManager.Instance.Status == GatherStatus.Aborted)
-                        {
-                            if (GatherManager.Instance.AbortCauseTrial)
-                                lblProgress.Text = this.s("lblProgress.trial.abort", "因试用限制，本次下载已终止。如需下载更多，请购买软件");
-                            else
-                                lblProgress.Text = this.s("lblProgress.user.abort", "用户已终止下载");
-                        }
-                        else
-                        {
-                            lblProgress.Text = string.Format(this.s("lblProgress.over.format", "成功：{0} 失败：{1} 过滤：{2}"), GatherManager.Instance.FinishedCount, GatherManager.Instance.FailedCount, GatherManager.Instance.FilterCount);
-
-                            tSmartProgressBar1.Maximum = GatherManager.Instance.PlanCount;
-                            tSmartProgressBar1.Value = GatherManager.Instance.PlanCount;
-                        }
-
-                        // Setting the status back to Inited makes this branch run once per
-                        // finished job. Without it, the sound, the shutdown and the balloon tips
-                        // would repeat on every tick.
-                        GatherManager.Instance.Status = GatherStatus.Inited;
-
-                        //播放提示
-                        String isPlayMedia = Global.config.getValue("PlayMedia");
-                        // PlayMedia defaults to on when unset. The sound plays only when something
-                        // was planned.
-                        if (String.IsNullOrEmpty(isPlayMedia))
-                            isPlayMedia = "1";
-
-                        if (isPlayMedia == "1" && GatherManager.Instance.PlanCount > 0)
-                        {
-                            string filename = string.Format("{0}\\resource\\alert.mp3", Application.StartupPath);
-                            MediaPlayer.Instance.OpenAndPlay(filename);
-                        }
-
-                        String isAutoShutDown = Global.config.getValue("AutoShutDown");
-                        // AutoShutDown defaults to off when unset. The same default is applied to
-                        // the checkbox at load.
-                        if (String.IsNullOrEmpty(isAutoShutDown))
-                            isAutoShutDown = "0";
-
-                        if (isAutoShutDown == "1")
-                        {
-                            System.Diagnostics.Process p = new System.Diagnostics.Process();
-                            p.StartInfo.FileName = "cmd.exe";
-                            p.StartInfo.UseShellExecute = false;
-                            p.StartInfo.RedirectStandardInput = true;
-                            p.StartInfo.RedirectStandardOutput = true;
-                            p.StartInfo.RedirectStandardError = true;
-                            p.StartInfo.CreateNoWindow = true;
-                            p.Start();
-                            // The shutdown is sent through cmd's standard input, with a
-                            // zero-second delay. It runs before the tooltips below are shown.
-                            p.StandardInput.WriteLine("shutdown -s -t 0");
-                        }
-
-                        String tip = this.s("text.task.successed", "下载成功！点此打开目录");
-                        // Nothing finished and no trial abort: the help balloon appears only when
-                        // a real Template is selected.
-                        if (GatherManager.Instance.FinishedCount == 0)
-                        {
-                            if (GatherManager.Instance.AbortCauseTrial)
-                                tip = this.s("text.task.successed.trial", "试用版仅能下载5个文件，点此打开目录");
-                            else
-                            {
-                                if (cbxTemplate.SelectedItem is Template)
-                                {
-                                    tip = this.s("text.task.failed.help", "检测到未能成功下载，点此查阅教程");
-
-                                    toolTipHelp.IsBalloon = true;
-                                    toolTipHelp.Show("", btnViewHelp);
-                                    toolTipHelp.Show(tip, btnViewHelp);
-                                }
-                            }
-                        }
-                        else if (GatherManager.Instance.FinishedCount > 0)
-                        {
-                            toolTipHelp.IsBalloon = true;
-                            toolTipHelp.Show("", btnOpenFolder);
-                            toolTipHelp.Show(tip, btnOpenFolder);
-                        }
-
-                        btnPause.Enabled = false;
-                        btnPause.Tag = null;
-                        btnBegin.Text = MultiLanguage.GetString(this.Name + "." + btnBegin.Name, "开始");
-                        btnBegin.Tag = null;
-
-                        btnBegin.Enabled = true;
-                        break;
-                    }
-            }
-
-            foreach (Site site in GatherManager.Instance.GetAllSites())
-            {
-                listDGVRData.GetValue(site.Key);
-            }
-
-            //log
-            foreach (String data in Global.logs.getInfo(999))
-            {
-                tbxLogs.AppendText(data + "\r\n");
-            }
-            foreach (String data in Global.logs.getDebug(999))
-            {
-                tbxLogs.AppendText(data + "\r\n\r\n");
-            }
-            foreach (String data in Global.logs.getResult(999))
-            {
-                tbxLogs.AppendText(data + "\r\n");
             }
         }
 
@@ -830,112 +384,6 @@ namespace Obremex.Download
             }
         }
 
-        private void MultiTaskForm_Load(object sender, EventArgs e)
-        {
-            // request() runs first because it loads the OEM product data and the language
-            // settings. setTitle and update_ui_controls read these.
-            if (!this.request())
-            {
-                this.Close();
-                return;
-            }
-
-            this.call_python("init", "run", this, null);
-
-            if (MultiLanguage.IsEnableMultiLanguage)
-            {
-                update_language_memu();
-                update_ui_text();
-                // At this point cbxSaveFolder may still be empty, in which case the check returns
-                // early. It runs again after the folder is filled in.
-                CheckDiskFreeSpace();
-            }
-            else
-            {
-                tsmiLanguage.Visible = false;
-            }
-
-            update_ui_controls();
-
-            //调整右侧tab控件的宽度
-            tcPanel.DrawMode = TabDrawMode.OwnerDrawFixed;
-            tcPanel.Alignment = TabAlignment.Left;
-            tcPanel.SizeMode = TabSizeMode.Fixed;
-            tcPanel.Multiline = true;
-            tcPanel.ItemSize = new Size(40, 82);
-
-
-            // Outside debug mode, the log tab is removed and debug logging is switched off. The
-            // setting is not saved.
-            if (!Global.IsDebugMode)
-            {
-                tcPanel.TabPages.Remove(this.tpLogs);
-
-                Global.config.setBoolValue("IsLogDebug", false, false);
-            }
-            else
-            {
-                Global.config.setBoolValue("IsLogDebug", true, false);
-            }
-
-            //注册网站采集通知
-            Obremex.Download.Engine.SpiderManager.Instance.SiteNotify += nofity_site;
-            Obremex.Download.Engine.SpiderManager.Instance.SetNotify += nofity_set;
-
-            //启动进度提示
-            this.timerMonitor.Start();
-
-            if (String.IsNullOrEmpty(Global.config.getValue("ResourceSaveFolder")))
-            {
-                Global.config.setValue("ResourceSaveFolder", "D:\\Output\\", false);
-            }
-            this.cbxSaveFolder.Text = Global.config.getValue("ResourceSaveFolder");
-
-            //update license
-            update_license();
-
-            //update form title
-            setTitle();
-
-            //update template list
-            update_template_list();
-
-            //grid
-            dgvTask.VirtualMode = true;
-            dgvTask.ReadOnly = true;
-            // DoubleBuffered is protected on DataGridView, so it is set through reflection.
-            dgvTask.GetType().GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dgvTask, true, null);
-
-            // GatherManager calls this back to let the user pick which sets to download.
-            GatherManager.Instance._ExecuteCallbackSelectForm = ExecuteCallbackSelectForm;
-
-            this.cbxUrl.Text = Global.config.getValue("LastInput");
-            CheckDiskFreeSpace();
-            timerCheckOther.Start();
-            Obremex.Download.Engine.RequestHelper.Instance.LaunchTask();
-
-
-            // This subscription comes after update_template_list has bound the list and restored
-            // the last selection. Binding therefore cannot open the custom-template dialogs or
-            // start the "More" page during load. The handler is not raised for the initial item,
-            // so the label state for that item is set by hand below.
-            cbxTemplate.SelectedIndexChanged += cbxTemplate_SelectedIndexChanged;
-            var template = cbxTemplate.SelectedItem as Template;
-            if (template != null)
-            {
-                this.llPrivateSetting.Visible = !string.IsNullOrEmpty(template.SettingShowName);
-                this.llPrivateSetting.Text = template.SettingShowName;
-
-                this.lblInput.Text = string.IsNullOrEmpty(template.UserInputText) ? MultiLanguage.GetString("text.starturl", "起始地址") : template.UserInputText;
-            }
-
-            string isAutoShutDown = Global.config.getValue("AutoShutDown");
-            if (string.IsNullOrEmpty(isAutoShutDown))
-                isAutoShutDown = "0";
-
-            cbxFinishAutoShutDown.Checked = (isAutoShutDown == "1");
-        }
-
         /// <summary>
         /// With exactly one queued site, the site's name is appended as a subfolder, unless
         /// NoWebSiteName is "1".
@@ -959,52 +407,6 @@ namespace Obremex.Download
                 System.Diagnostics.Process.Start(folder);
             else
                 MessageBox.Show(this.s("folder.noexist", folder + "目录不存在，请下载完毕后再打开"));
-        }
-
-        private void btnBatch_Click(object sender, EventArgs e)
-        {
-        }
-
-        /// <summary>
-        /// This clears the queue and both caches, then empties the grid and the row snapshot. The
-        /// snapshot is cleared under the lock that the cell reader takes.
-        /// </summary>
-        private void btnClear_Click(object sender, EventArgs e)
-        {
-            foreach (Site site in GatherManager.Instance.GetAllSites())
-            {
-                Global.logs.AddDebug(site.Status.ToString(), true);
-            }
-
-            GatherManager.Instance.ClearAll();
-            User.Instance.ClearCache();
-            CSharpManager.Instance.ClearCache();
-
-            dgvTask.Rows.Clear();
-
-            lock (lock_site_data)
-            {
-                _htMapSiteSet.Clear();
-                _listSiteSetData.Clear();
-            }
-        }
-
-        private void tbxUrl_MouseEnter(object sender, EventArgs e)
-        {
-            cbxUrl.Focus();
-            cbxUrl.SelectAll();
-        }
-
-        /// <summary>
-        /// Only rows whose Tag is a Site are removed.
-        /// </summary>
-        private void btnDelete_Click(object sender, EventArgs e)
-        {
-            foreach (DataGridViewRow row in dgvTask.SelectedRows)
-            {
-                if (row.Tag is Site)
-                    dgvTask.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1101,15 +503,6 @@ namespace Obremex.Download
             form.IsSendMail = false;
             form.LoginTipText = "";
             form.ShowDialog();
-        }
-
-        private void tsmiOpenAppFolder_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(Application.StartupPath);
-        }
-
-        private void tsmiLiveUpdate_Click(object sender, EventArgs e)
-        {
         }
 
         /// <summary>
@@ -1229,50 +622,10 @@ namespace Obremex.Download
             }
         }
 
-        private void tsmiSetting_Click(object sender, EventArgs e)
-        {
-            SettingForm f = new SettingForm();
-            f.ShowDialog();
-        }
-
-        private void llSoftwareUpdate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            Global.config.setValue("ServerVersionListMd5", "", true);
-            UpdateManager.Instance.LiveUpdate();
-        }
-
         private void wbAD_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             String backgroundInfo = String.Format("background-color:#{0:X}{1:X}{2:X};",
                 this.BackColor.R, this.BackColor.G, this.BackColor.B);
-        }
-
-        private void tsmiBuy_Click(object sender, EventArgs e)
-        {
-            string url = "";
-            if (Obremex.Framework.Cloud.OEMManager.Instance.isOEM)
-            {
-                url = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).UrlBuy;
-            }
-            else
-            {
-                url = string.Format("http://{0}/BuyPPDownloader.htm?pid=12", Global.OfficalDomain);
-            }
-
-            if (string.IsNullOrEmpty(url))
-                return;
-
-            System.Diagnostics.Process.Start(url);
-        }
-
-        private void tsmiCustomService_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(Global.OfficalWebsite + "/QuestionView.aspx");
-        }
-
-        private void tsmiTourial_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(Global.OfficalWebsite + "/ppdownloader-help.htm");
         }
 
         private void btnSelectSaveFolder_Click(object sender, EventArgs e)
@@ -1373,22 +726,6 @@ namespace Obremex.Download
             }
         }
 
-        private void llPrivateSetting_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if (cbxTemplate.SelectedItem != null)
-                (cbxTemplate.SelectedItem as Template).CallSetting();
-        }
-
-        private void tsmiSiteList_Click(object sender, EventArgs e)
-        {
-            var form = new WebsiteFilterForm();
-            form.templates = Obremex.Download.Album.TemplateManager.GetUsableTemplate4PPDownloader(Global.Instance.AppVersion, false);
-            if (form.ShowDialog() == DialogResult.OK)
-            {
-                update_template_list();
-            }
-        }
-
         private void llWebsiteAdmin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             var form = new WebsiteFilterForm();
@@ -1396,16 +733,6 @@ namespace Obremex.Download
             form.ShowDialog();
 
             update_template_list();
-        }
-
-        private void btnBatchAdd_Click(object sender, EventArgs e)
-        {
-            New();
-        }
-
-        private void cbxUrl_DropDown(object sender, EventArgs e)
-        {
-            load_request_history();
         }
 
         /// <summary>
@@ -1426,21 +753,6 @@ namespace Obremex.Download
             }
 
             cbxUrl.Items.Add(this.s("text.clear.history", "清空历史记录..."));
-        }
-
-        void load_save_history()
-        {
-            List<Model.SaveHistory> ls = BLL.SaveHistory.get_save_history(15);
-            cbxSaveFolder.Items.Clear();
-            foreach (Model.SaveHistory item in ls)
-            {
-                cbxSaveFolder.Items.Add(item.Folder);
-            }
-        }
-
-        private void cbxSaveFolder_DropDown(object sender, EventArgs e)
-        {
-            load_save_history();
         }
 
         /// <summary>
@@ -1471,11 +783,6 @@ namespace Obremex.Download
             }
         }
 
-        private void cbxUrl_MeasureItem(object sender, MeasureItemEventArgs e)
-        {
-            e.ItemHeight = 20;
-        }
-
         private void cbxUrl_DrawItem(object sender, DrawItemEventArgs e)
         {
             if (e.Index < 0)
@@ -1492,22 +799,6 @@ namespace Obremex.Download
                 e.Graphics.DrawString(item.ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);//绘制字符串
 
                 brush.Dispose();
-            }
-        }
-
-        private void MultiTaskForm_MinimumSizeChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-        }
-
-        private void MultiTaskForm_Resize(object sender, EventArgs e)
-        {
-            if (this.WindowState == FormWindowState.Minimized)
-            {
-                NotifyShowOrHide();
             }
         }
 
@@ -1538,51 +829,10 @@ namespace Obremex.Download
             }
         }
 
-        private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                NotifyShowOrHide();
-            }
-        }
-
-        private void notifyIcon1_DoubleClick(object sender, EventArgs e)
-        {
-        }
-
         private void tsmiExit_Click(object sender, EventArgs e)
         {
             Close();
         }
-
-        private void tsmiShowOrHide_Click(object sender, EventArgs e)
-        {
-            NotifyShowOrHide();
-        }
-
-        private void tsmiWebSite_Click(object sender, EventArgs e)
-        {
-            string url = "";
-            if (Obremex.Framework.Cloud.OEMManager.Instance.isOEM)
-            {
-                url = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).UrlWebSite;
-            }
-            else
-            {
-                url = string.Format("{0}", Global.OfficalWebsite);
-            }
-
-            if (string.IsNullOrEmpty(url))
-                return;   
-            
-            System.Diagnostics.Process.Start(url);
-        }
-
-        private void btnExport_Click(object sender, EventArgs e)
-        {
-            this.call_python("export", "run", this, null);
-        }
-
 
         /// <summary>
         /// Returns the first template whose check_userinput script answers "ok". Templates without
@@ -1613,53 +863,6 @@ namespace Obremex.Download
                 }
             }
             return null;
-        }
-
-        private void btnImport_Click(object sender, EventArgs e)
-        {
-        }
-
-        /// <summary>
-        /// Row indexes map onto the last snapshot in _listSiteSetData, and rows beyond it are
-        /// skipped. Sites contribute UserArgs and sets contribute Url, one per line.
-        /// </summary>
-        private void tsmiCopyUrl_Click(object sender, EventArgs e)
-        {
-            string urls = "";
-
-            foreach (DataGridViewRow row in dgvTask.SelectedRows)
-            {
-                if (row.Index >= _listSiteSetData.Count)
-                    continue;
-
-                Site site = _listSiteSetData[row.Index] as Site;
-                if (site != null)
-                {
-                    urls = urls + site.UserArgs + "\r\n";
-                    continue;
-                }
-                Set set = _listSiteSetData[row.Index] as Set;
-                if (set != null)
-                {
-                    urls = urls + set.Url + "\r\n";
-                }
-            }
-
-            // Passing true keeps the text on the clipboard after the program exits.
-            Clipboard.SetDataObject(urls, true);
-        }
-
-        private void tsmiReDownload_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void tsmiDeleteUrl_Click(object sender, EventArgs e)
-        {
-            foreach (DataGridViewRow row in dgvTask.SelectedRows)
-            {
-                if (row.Tag is Site)
-                    dgvTask.Rows.Remove(row);
-            }
         }
 
         /// <summary>
@@ -1723,52 +926,9 @@ namespace Obremex.Download
         }
 
 
-        private void MultiTaskForm_KeyPress(object sender, KeyPressEventArgs e)
-        {
-        }
-
-        private void MultiTaskForm_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-        }
-
         private void cbxFinishAutoShutDown_CheckedChanged(object sender, EventArgs e)
         {
             Global.config.setValue("AutoShutDown", cbxFinishAutoShutDown.Checked ? "1" : "0");
-        }
-
-        private void tsmiMember_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void 提交工单ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(Global.OfficalWebsite + "/member/WorkOrderManage.aspx");
-        }
-
-        private void 各网站测试网址ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start(Global.OfficalWebsite + "/33.htm");
-        }
-
-        private void dgvTask_CellContentClick(object sender, DataGridViewCellEventArgs e)
-        {
-        }
-
-        private void tsmiHosts_DropDownOpening(object sender, EventArgs e)
-        {
-        }
-
-        private void tsmiShare_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void btnClearLog_Click(object sender, EventArgs e)
-        {
-            tbxLogs.Clear();
-        }
-
-        private void btnClearCache_Click(object sender, EventArgs e)
-        {
         }
 
         private void btnTest_Click(object sender, EventArgs e)
@@ -1781,14 +941,6 @@ namespace Obremex.Download
             {
                 MessageBox.Show(ex.Message);
             }
-        }
-
-        private void tsmiLanguage_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void tsmiLanguage_DropDownOpened(object sender, EventArgs e)
-        {
         }
 
         /// <summary>
@@ -1818,136 +970,6 @@ namespace Obremex.Download
                 //刷新一下模板列表的文本
                 this.update_template_list();
             }
-        }
-
-        /// <summary>
-        /// In OEM builds, tabs come from tp1 to tp3 in the setting pattern, and a tab without an
-        /// entry is removed. The feedback button appears only when a feedback entry exists. Non-OEM
-        /// builds restore all three tabs with the default pages.
-        /// </summary>
-        void update_ui_controls()
-        {
-            string modulePageUrl = string.Format("{0}/ContentView.aspx?id=79&Master=/Empty.master&IsShowTitle=0&IsShowDate=0", Global.OfficalWebsite);
-            string buyPageUrl = string.Format("http://{0}/BuyPPDownloader.htm?Master=/Empty.master&IsShowTitle=0&IsShowDate=0", Global.OfficalDomain);
-            string memberPageUrl = string.Format("{0}/member/", Global.OfficalWebsite);
-
-            if (Obremex.Framework.Cloud.OEMManager.Instance.isOEM)
-            {
-                tsmiModifyPassword.Text = MultiLanguage.GetString(this.msMain.Name + ".tsmiModifyPassword", "修改密码");
-                this.Icon = Icon.ExtractAssociatedIcon(System.Windows.Forms.Application.ExecutablePath);
-                tsmiCooperation.Visible = false;
-                llSoftwareUpdate.Visible = false;
-
-                if (string.IsNullOrEmpty(Obremex.Gather.ProductEntity.Instance.UrlBuy))
-                {
-                    tsmiBuy.Visible = false;
-                }
-                if (string.IsNullOrEmpty(Obremex.Gather.ProductEntity.Instance.UrlWebSite))
-                {
-                    tsmiWebSite.Visible = false;
-                }
-
-                string tp1 = "";
-                string tp2 = "";
-                string tp3 = "";
-                string tp4 = "";
-
-                string settingPattern = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).SettingPattern;
-                if (!string.IsNullOrEmpty(settingPattern))
-                {
-                    tp1 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(settingPattern, @"<tp1.*?</tp1>");
-                    tp2 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(settingPattern, @"<tp2.*?</tp2>");
-                    tp3 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(settingPattern, @"<tp3.*?</tp3>");
-                    tp4 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(settingPattern, @"<feedback.*?</feedback>");
-                }
-                if (string.IsNullOrEmpty(tp1))
-                {
-                    if (this.tcPanel.TabPages.Contains(this.tpTutorial))
-                    {
-                        this.tcPanel.TabPages.Remove(this.tpTutorial);
-                    }
-                }
-                else
-                {
-                    // Reads the name and url attributes. For example, <tp1 name="Guide" url="p">
-                    // gives the tab text "Guide" and the address "p".
-                    tpTutorial.Text = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp1, @"(?<=name="").*?(?="")");
-                    _url1 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp1, @"(?<=url="").*?(?="")");
-                }
-                if (string.IsNullOrEmpty(tp2))
-                {
-                    if (this.tcPanel.TabPages.Contains(this.tpBuy))
-                    {
-                        this.tcPanel.TabPages.Remove(this.tpBuy);
-                    }
-                }
-                else
-                {
-                    tpBuy.Text = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp2, @"(?<=name="").*?(?="")");
-                    _url2 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp2, @"(?<=url="").*?(?="")");
-                }
-                if (string.IsNullOrEmpty(tp3))
-                {
-                    if (this.tcPanel.TabPages.Contains(this.tpMember))
-                    {
-                        this.tcPanel.TabPages.Remove(this.tpMember);
-                    }
-                }
-                else
-                {
-                    tpMember.Text = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp3, @"(?<=name="").*?(?="")");
-                    _url3 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(tp3, @"(?<=url="").*?(?="")");
-                }
-                if (string.IsNullOrEmpty(tp4))
-                {
-                    btnFeedback.Visible = false;
-                }
-                else
-                {
-                    btnFeedback.Visible=true;
-                }
-            }
-            else
-            {
-                tsmiModifyPassword.Text = MultiLanguage.GetString(this.msMain.Name + "." + this.tsmiModifyPassword.Name, "修改密码");
-                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MultiTaskForm));
-                this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-                tsmiCooperation.Visible = true;
-                llSoftwareUpdate.Visible = true;
-                _url1 = modulePageUrl;
-                _url2 = buyPageUrl;
-                _url3 = memberPageUrl;
-
-                if (!this.tcPanel.TabPages.Contains(this.tpTutorial))
-                {
-                    this.tcPanel.TabPages.Add(this.tpTutorial);
-                }
-                if (!this.tcPanel.TabPages.Contains(this.tpBuy))
-                {
-                    this.tcPanel.TabPages.Add(this.tpBuy);
-                }
-                if (!this.tcPanel.TabPages.Contains(this.tpMember))
-                {
-                    this.tcPanel.TabPages.Add(this.tpMember);
-                }
-            }
-
-
-            IEBrowser.SetProxy("");
-
-            // Each browser is created on the address chosen above. tcPanel_Click navigates it
-            // again on every click.
-            this.Browser1 = new IEBrowser(_url1);
-            this.Browser1.Dock = DockStyle.Fill;
-            this.tpTutorial.Controls.Add(Browser1);
-
-            this.Browser2 = new IEBrowser(_url2);
-            this.Browser2.Dock = DockStyle.Fill;
-            this.tpBuy.Controls.Add(Browser2);
-
-            this.Browser3 = new IEBrowser(_url3);
-            this.Browser3.Dock = DockStyle.Fill;
-            this.tpMember.Controls.Add(Browser3);
         }
 
         /// <summary>
@@ -2035,162 +1057,12 @@ namespace Obremex.Download
             }
         }
 
-        private void tsmiLanguage_DropDownOpening(object sender, EventArgs e)
-        {
-            update_language_memu();
-        }
-
-        #region webservice
-
-        /// <summary>
-        /// Only OEM builds query the server; other builds return true at once. An empty response
-        /// returns false, and so does any response that fails JSON parsing, even after the fields
-        /// are recovered below. In both cases the Load handler closes the form.
-        /// </summary>
-        private bool request()
-        {
-            if (!Framework.Cloud.OEMManager.Instance.isOEM)
-                return true;
-            String BizCode = "GetOEMProductInfo";
-
-            string OEMNumber = string.IsNullOrEmpty(Obremex.Framework.Cloud.OEMManager.Instance.Number) ? Obremex.CommonLib.App.Global.ProductCode : Obremex.Framework.Cloud.OEMManager.Instance.Number;
-
-            String m = string.Format("BizCode={0}&token={1}&ProductCode={2}&OEMNumber={3}&Version=1", BizCode, Global.Token, Obremex.CommonLib.App.Global.ProductCode, OEMNumber);
-            String response = User.Instance.WSCall(false, Global.ProductCode, m, "");
-            if (!String.IsNullOrEmpty(response))
-            {
-                try
-                {
-                    Obremex.Gather.ProductEntity.Instance = Newtonsoft.Json.JsonConvert.DeserializeObject<Obremex.Gather.ProductEntity>(response);
-                    if (Obremex.Gather.ProductEntity.Instance.entity != null)
-                    {
-                        String setting_info = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).SettingPattern;
-                        bool isEnableMultiLanguage = RegexHelper.HasMatch(setting_info, @"<IsEnableMultiLanguage>1</IsEnableMultiLanguage>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-                        MultiLanguage.IsEnableMultiLanguage = isEnableMultiLanguage;
-                        if (MultiLanguage.IsEnableMultiLanguage)
-                        {
-                            //获取当前语言
-                            string current = Global.config.getStringValue("CurrentLanguage", "");
-                            // A default language is stored only when none has been chosen yet.
-                            if (String.IsNullOrEmpty(current))
-                            {
-                                Global.config.setValue("CurrentLanguage",
-                                    RegexHelper.MatchOnceMultiLine(setting_info, @"(?<=<DefaultLanguage>).*?(?=</DefaultLanguage>)"), true);
-                            }
-                            MultiLanguage.load(current);
-                        }
-
-                        bool isCopyMode = RegexHelper.HasMatch(setting_info, @"<IsCopyMode>1</IsCopyMode>", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-                        Global.config.setBoolValue("IsCopyMode", isCopyMode, true);
-
-                        // In copy mode, the domain used for the buy links is taken from the OEM
-                        // setting pattern.
-                        if (Global.config.getBoolValue("IsCopyMode", false))
-                        {
-                            Global.OfficalDomain = RegexHelper.MatchOnceMultiLine(setting_info, @"(?<=<OfficalDomain>).*?(?=</OfficalDomain>)");
-                        }
-                    }
-                    return true;
-                }
-                catch (Exception ex)
-                {
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).ProductName = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""ProductName"":"").*?(?="")");
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).UrlBuy = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""UrlBuy"":"").*?(?="")");
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).UrlWebSite = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""UrlWebSite"":"").*?(?="")");
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).Custom1 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""Custom1"":"").*?(?="")");
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).Custom2 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""Custom2"":"").*?(?="")");
-                    ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).Custom3 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""Custom3"":"").*?(?="")");
-                    MatchCollection mc = Obremex.CommonLib.Util.RegexHelper.MatchMultiLine(response, @"cacheGenerateTime.*?LastVerifyTime");
-                    foreach (Match each in mc)
-                    {
-                        string Number = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""Number"":"").*?(?="")");
-                        string Caption = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(response, @"(?<=""Caption"":"").*?(?="")");
-                        var ls = Obremex.Gather.ProductEntity.Instance.Rules;
-                        ls.Add(new Obremex.Gather.Model.Rule()
-                        {
-                            Number = Number,
-                            Caption = Caption
-                        });
-                    }
-                    if (string.IsNullOrEmpty(((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).ProductName))
-                    {
-                        // "no rules" and "no cmd" pass silently. Any other reply, when no product
-                        // name was found, shows a message.
-                        switch (response)
-                        {
-                            case "no rules":
-                                break;
-                            case "no cmd":
-                                break;
-                            case "no number":
-                            case "no oem":
-                                MessageBox.Show(this.s("oem.noexist", "序列不存在，请更新软件，如仍然有错误请联系软件供应商"));
-                                break;
-                            default:
-                                Global.logs.AddDebug(ex.Message, true);
-                                MessageBox.Show(this.s("oem.error", "运行错误，请更新软件，如仍然有错误请联系软件供应商"));
-                                break;
-                        }
-                    }
-                }
-            }
-            return false;
-        }
-
-        #endregion
-        private void cbxUrl_MouseEnter(object sender, EventArgs e)
-        {
-            cbxUrl.Focus();
-            cbxUrl.SelectAll();
-        }
-
-        private void btnClear_MouseEnter(object sender, EventArgs e)
-        {
-        }
-
-        private void btnClear_MouseLeave(object sender, EventArgs e)
-        {
-        }
-
-        private void dgvTask_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
-        {
-            String url = "";
-            foreach (DataGridViewRow row in dgvTask.SelectedRows)
-            {
-                Site site = row.Tag as Site;
-                if (site != null)
-                {
-                    url += site.StartUrl;
-                    continue;
-                }
-                Set set = row.Tag as Set;
-                if (set != null)
-                {
-                    url += set.Url;
-                }
-            }
-
-            var form = new WebLoginForm(url, "", "");
-            form.ShowDialog();
-        }
-
         private void tsmiInternet_Click(object sender, EventArgs e)
         {
             new System.Diagnostics.Process
             {
                 StartInfo = new ProcessStartInfo("rundll32.exe", "shell32.dll,Control_RunDLL inetcpl.cpl")
             }.Start();
-        }
-
-        private void tsmiCooperation_Click(object sender, EventArgs e)
-        {
-            System.Diagnostics.Process.Start($"{Global.OfficalWebsite}/cooperation.htm");
-        }
-
-        private void tsmiProxy_Click(object sender, EventArgs e)
-        {
-            var form = new ProxySettingForm();
-            form.ShowDialog();
         }
 
         #region SkinMangager
@@ -2204,27 +1076,6 @@ namespace Obremex.Download
         public object lock_site_data = new Object();
 
         #endregion
-
-        private void tcPanel_DrawItem(object sender, DrawItemEventArgs e)
-        {
-        }
-
-        private void tcPanel_SelectedIndexChanged(object sender, EventArgs e)
-        {
-        }
-
-        private void tcPanel_Selected(object sender, TabControlEventArgs e)
-        {
-        }
-
-        private void MultiTaskForm_Paint(object sender, PaintEventArgs e)
-        {
-        }
-
-        protected override void WndProc(ref Message m)
-        {
-            base.WndProc(ref m);
-        }
 
         /// <summary>
         /// Paints a 32-pixel title band and 9-pixel side and bottom borders onto the window's
@@ -2265,11 +1116,6 @@ namespace Obremex.Download
             ReleaseDC(m.HWnd, WindowHandle);
         }
 
-        private void dgvTask_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
-        {
-            e.Value = getCellValue(e.ColumnIndex, e.RowIndex);
-        }
-
         /// <summary>
         /// Only column 1 has a value: the site's name, or its input when the name is empty.
         /// </summary>
@@ -2298,190 +1144,6 @@ namespace Obremex.Download
         }
 
         /// <summary>
-        /// Columns: 1 is the name, with sets indented by one space. 2 is progress or status. 3 is
-        /// the finish time, only once the item is over or successful. 4 is LastMessage. The
-        /// snapshot is copied under lock_site_data and then read without holding the lock.
-        /// </summary>
-        public void dgvSite_CellValueNeeded(MultiTaskForm form, DataGridViewCellValueEventArgs e)
-        {
-            List<Object> _listSiteSetData = new List<Object>();
-
-            lock (form.lock_site_data)
-            {
-                _listSiteSetData.AddRange(form._listSiteSetData);
-            }
-
-            if (_listSiteSetData.Count == 0)
-                return;
-
-            if (e.RowIndex > (_listSiteSetData.Count - 1))
-                return;
-
-            Boolean isSite = true;
-            Set set = _listSiteSetData[e.RowIndex] as Set;
-            // A row is either a Site or a Set, so when site is null, set is used.
-            Site site = _listSiteSetData[e.RowIndex] as Site;
-            if (site == null)
-            {
-                isSite = false;
-            }
-
-            String result = "";
-            switch (e.ColumnIndex)
-            {
-                case 1:
-                    {
-                        if (isSite)
-                        {
-                            result = string.IsNullOrEmpty(site.Name) ? site.UserArgs : site.Name;
-                        }
-                        else
-                        {
-                            result = " " + (string.IsNullOrEmpty(set.Name) ? set.Url : set.Name);
-                        }
-                        break;
-                    }
-                case 2:
-                    {
-                        if (isSite)
-                        {
-                            switch (site.Status)
-                            {
-                                case SiteStatus.Detaching:
-                                    // While detaching, the count shows PreviewSets. When nothing
-                                    // has been previewed yet, it falls back to SelectSetCount.
-                                    result = string.Format(this.s("dgvTask.spider.format", "解析中，已发现{0}个"), site.PreviewSets.Count == 0 ? site.SelectSetCount : site.PreviewSets.Count);
-                                    break;
-                                case SiteStatus.Downloading:
-                                    result = string.Format(this.s("dgvTask.detaching.format", "提取中，已选中{0}个"), site.SelectSetCount);
-                                    break;
-                                case SiteStatus.CreateDownload:
-                                    result = string.Format(this.s("dgvTask.downloading.format", "下载中，{0}个"), site.SelectSetCount);
-                                    break;
-                                case SiteStatus.Over:
-                                    result = string.Format(this.s("dgvTask.over.format", "成功：{0} 失败：{1} 过滤：{2}"), site.FinishedCount, site.FailedCount, site.FilterCount);
-                                    break;
-                            }
-                        }
-                        else
-                        {
-                            switch (set.Status)
-                            {
-                                case SetStatus.Waitting:
-                                case SetStatus.WaittingDownload:
-                                case SetStatus.Downloading:
-                                    {
-                                        if (set.PlanCount > 0)
-                                        {
-                                            // Math.Round(double, int) rounds halves to even. For
-                                            // example, 1/8 gives 12.5 and shows 12, while 3/8
-                                            // gives 37.5 and shows 38.
-                                            double percnet = Math.Round(100d * set.FinishedCount / set.PlanCount, 0);
-                                            result = string.Format("{0}/{1} - {2}%", set.FinishedCount, set.PlanCount, percnet);
-                                        }
-                                        break;
-                                    }
-                                case SetStatus.Success:
-                                    {
-                                        result = string.Format(this.s("dgvTask.over.format", "成功：{0} 失败：{1} 过滤：{2}"), set.FinishedCount, set.FailedCount, set.FilterCount);
-                                        break;
-                                    }
-                            }
-                        }
-                        break;
-                    }
-                case 3:
-                    {
-                        if (isSite)
-                        {
-                            // The finish time is shown only once the site is over and has a time.
-                            if (site.Status == SiteStatus.Over && site.FinishedTime != null)
-                                result = site.FinishedTime.Value.ToString("HH:mm:ss");
-                        }
-                        else
-                        {
-                            if (set.Status == SetStatus.Success && set.FinishedTime != null)
-                                result = set.FinishedTime.Value.ToString("HH:mm:ss");
-                        }
-                        break;
-                    }
-                case 4:
-                    {
-                        if (isSite)
-                        {
-                            switch (site.Status)
-                            {
-                                default:
-                                    result = site.LastMessage;
-                                    break;
-                            }
-                        }
-                        else
-                        {
-                            switch (set.Status)
-                            {
-                                default:
-                                    result = set.LastMessage;
-                                    break;
-                            }
-                        }
-
-                        break;
-                    }
-            }
-
-            e.Value = result;
-        }
-
-        /// <summary>
-        /// The designer wires CellValueNeeded to this overload. It delegates to the form-taking
-        /// version above, which reads _listSiteSetData. It does not use listDGVRData.
-        /// </summary>
-        private void dgvSite_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
-        {
-            this.dgvSite_CellValueNeeded(this, e);
-        }
-
-        /// <summary>
-        /// This sizes the grid to the site count only. Set rows appear after the next
-        /// update_rows_data.
-        /// </summary>
-        void update_dgv_data()
-        {
-            List<Site> sites = Obremex.Download.Engine.GatherManager.Instance.GetAllSites();
-            dgvTask.RowCount = sites.Count;
-            dgvTask.Invalidate(false);
-        }
-
-        /// <summary>
-        /// Clicking the tab strip reloads the page of the selected tab, even when it is already
-        /// shown.
-        /// </summary>
-        private void tcPanel_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                if (tcPanel.SelectedTab.Name == this.tpTutorial.Name)
-                {
-                    this.Browser1.Navigate(_url1);
-
-                }
-                if (tcPanel.SelectedTab.Name == this.tpBuy.Name)
-                {
-                    this.Browser2.Navigate(_url2);
-                }
-                if (tcPanel.SelectedTab.Name == this.tpMember.Name)
-                {
-                    this.Browser3.Navigate(_url3);
-                }
-            }
-            catch (Exception ex)
-            {
-                Global.logs.AddDebug(ex.Message, true);
-            }
-        }
-
-        /// <summary>
         /// The captured area is the form's size taken from its Left and Top on screen. The image is
         /// disposed once the dialog closes.
         /// </summary>
@@ -2501,11 +1163,6 @@ namespace Obremex.Download
             image.Dispose();
         }
 
-        private void tsmiActivation_Click(object sender, EventArgs e)
-        {
-            ActiveForm f = new ActiveForm();
-            f.ShowDialog();
-        }
         #region force exit
         bool IsForceExit = false;
         #endregion
@@ -2523,10 +1180,6 @@ namespace Obremex.Download
                 cbxUrl.Items.Clear();
                 cbxUrl.SelectedItem = null;
             }
-        }
-
-        private void cbxUrl_TextUpdate(object sender, EventArgs e)
-        {
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
+using System.Threading;
 using Obremex.Framework.Cloud;
 using Obremex.Framework.UI.WinForm;
 using Obremex.Download.UI;
@@ -30,6 +31,7 @@ namespace Obremex.Download
         private System.Windows.Forms.ComboBox cbxTemplate;
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Label lblProgress;
+        private Obremex.ThirdPart.WinForm.Control.TSmartProgressBar tSmartProgressBar1;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -46,10 +48,6 @@ namespace Obremex.Download
 
         #region Windows Form Designer generated code
 
-        [System.Runtime.InteropServices.DllImport("User32.dll", SetLastError = false)]
-        private static extern IntPtr GetWindowDC(IntPtr hwnd);
-        [System.Runtime.InteropServices.DllImport("User32.dll")]
-        private static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
         private System.Windows.Forms.MenuStrip msMain;
         private System.Windows.Forms.ToolStripMenuItem tsmiTools;
         private System.Windows.Forms.ToolStripMenuItem tsmiBuy;
@@ -77,9 +75,11 @@ namespace Obremex.Download
         private System.Windows.Forms.ComboBox cbxSaveFolder;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.ToolStripMenuItem tsmiExit;
+        private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.ContextMenuStrip menuTask;
         private System.Windows.Forms.ToolStripMenuItem tsmiCopyUrl;
         private System.Windows.Forms.ToolStripMenuItem tsmiReDownload;
+        private System.Windows.Forms.CheckBox cbxFinishAutoShutDown;
         private System.Windows.Forms.Label lblTip;
         private LRTabControl tcPanel;
         private System.Windows.Forms.TabPage tpDownload;
@@ -99,6 +99,7 @@ namespace Obremex.Download
         private System.Windows.Forms.TabPage tpLog;
         private System.Windows.Forms.TextBox tbxLogs;
         private System.Windows.Forms.Button btnClearLog;
+        private System.Windows.Forms.Button btnTest;
         private System.Windows.Forms.Button btnCopyLog;
         private System.Windows.Forms.DataGridView dgvSets;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColumnUrl;
@@ -138,6 +139,7 @@ namespace Obremex.Download
             this.menuTask = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiCopyUrl = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiReDownload = new System.Windows.Forms.ToolStripMenuItem();
+            this.tSmartProgressBar1 = new Obremex.ThirdPart.WinForm.Control.TSmartProgressBar();
             this.lblTip = new System.Windows.Forms.Label();
             this.tcPanel = new Obremex.Download.LRTabControl();
             this.tpDownload = new System.Windows.Forms.TabPage();
@@ -150,6 +152,7 @@ namespace Obremex.Download
             this.ColumnDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tpLog = new System.Windows.Forms.TabPage();
             this.btnCopyLog = new System.Windows.Forms.Button();
+            this.btnTest = new System.Windows.Forms.Button();
             this.btnClearLog = new System.Windows.Forms.Button();
             this.tbxLogs = new System.Windows.Forms.TextBox();
             this.cbxUrl = new System.Windows.Forms.ComboBox();
@@ -158,6 +161,7 @@ namespace Obremex.Download
             this.btnClear = new System.Windows.Forms.Button();
             this.lblNotice = new System.Windows.Forms.LinkLabel();
             this.lblSaveTo = new System.Windows.Forms.Label();
+            this.cbxFinishAutoShutDown = new System.Windows.Forms.CheckBox();
             this.lblInput = new System.Windows.Forms.Label();
             this.lblWebsite = new System.Windows.Forms.Label();
             this.btnPause = new System.Windows.Forms.Button();
@@ -168,6 +172,7 @@ namespace Obremex.Download
             this.btnSelectSaveFolder = new System.Windows.Forms.Button();
             this.btnViewHelp = new System.Windows.Forms.Button();
             this.btnFeedback = new System.Windows.Forms.Button();
+            this.btnExport = new System.Windows.Forms.Button();
             this.lblProgress = new System.Windows.Forms.Label();
             this.btnOpenFolder = new System.Windows.Forms.Button();
             this.tpTutorial = new System.Windows.Forms.TabPage();
@@ -431,6 +436,18 @@ namespace Obremex.Download
             this.tsmiReDownload.Visible = false;
             this.tsmiReDownload.Click += new System.EventHandler(this.tsmiReDownload_Click);
             // 
+            // tSmartProgressBar1
+            // 
+            this.tSmartProgressBar1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.tSmartProgressBar1.BackColor = System.Drawing.SystemColors.Control;
+            this.tSmartProgressBar1.Location = new System.Drawing.Point(728, 109);
+            this.tSmartProgressBar1.Name = "tSmartProgressBar1";
+            this.tSmartProgressBar1.ProgressBarBoderStyle = ((Obremex.ThirdPart.WinForm.Control.TProgressBarBorderStyle)(5));
+            this.tSmartProgressBar1.ProgressBarFillColor = System.Drawing.Color.LightSkyBlue;
+            this.tSmartProgressBar1.ProgressBarPercent = false;
+            this.tSmartProgressBar1.Size = new System.Drawing.Size(163, 8);
+            this.tSmartProgressBar1.TabIndex = 30;
+            // 
             // lblTip
             // 
             this.lblTip.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
@@ -477,6 +494,7 @@ namespace Obremex.Download
             this.tpDownload.Controls.Add(this.btnClear);
             this.tpDownload.Controls.Add(this.lblNotice);
             this.tpDownload.Controls.Add(this.lblSaveTo);
+            this.tpDownload.Controls.Add(this.cbxFinishAutoShutDown);
             this.tpDownload.Controls.Add(this.lblInput);
             this.tpDownload.Controls.Add(this.lblWebsite);
             this.tpDownload.Controls.Add(this.btnPause);
@@ -487,6 +505,7 @@ namespace Obremex.Download
             this.tpDownload.Controls.Add(this.btnSelectSaveFolder);
             this.tpDownload.Controls.Add(this.btnViewHelp);
             this.tpDownload.Controls.Add(this.btnFeedback);
+            this.tpDownload.Controls.Add(this.btnExport);
             this.tpDownload.Controls.Add(this.lblProgress);
             this.tpDownload.Controls.Add(this.btnOpenFolder);
             this.tpDownload.Location = new System.Drawing.Point(26, 4);
@@ -536,6 +555,7 @@ namespace Obremex.Download
             this.ColumnProgress,
             this.ColumnFinishedTime,
             this.ColumnDescription});
+            this.dgvSets.ContextMenuStrip = this.menuTask;
             this.dgvSets.Location = new System.Drawing.Point(0, 0);
             this.dgvSets.Name = "dgvSets";
             this.dgvSets.ReadOnly = true;
@@ -579,6 +599,7 @@ namespace Obremex.Download
             // tpLog
             // 
             this.tpLog.Controls.Add(this.btnCopyLog);
+            this.tpLog.Controls.Add(this.btnTest);
             this.tpLog.Controls.Add(this.btnClearLog);
             this.tpLog.Controls.Add(this.tbxLogs);
             this.tpLog.Location = new System.Drawing.Point(4, 4);
@@ -598,6 +619,17 @@ namespace Obremex.Download
             this.btnCopyLog.Text = "复制";
             this.btnCopyLog.UseVisualStyleBackColor = true;
             this.btnCopyLog.Click += new System.EventHandler(this.btnCopyLog_Click);
+            // 
+            // btnTest
+            // 
+            this.btnTest.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnTest.Location = new System.Drawing.Point(800, 54);
+            this.btnTest.Name = "btnTest";
+            this.btnTest.Size = new System.Drawing.Size(71, 23);
+            this.btnTest.TabIndex = 1;
+            this.btnTest.Text = "测试";
+            this.btnTest.UseVisualStyleBackColor = true;
+            this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
             // 
             // btnClearLog
             // 
@@ -709,6 +741,18 @@ namespace Obremex.Download
             this.lblSaveTo.Text = "保存目录";
             this.lblSaveTo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
+            // cbxFinishAutoShutDown
+            // 
+            this.cbxFinishAutoShutDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.cbxFinishAutoShutDown.AutoSize = true;
+            this.cbxFinishAutoShutDown.Location = new System.Drawing.Point(537, 100);
+            this.cbxFinishAutoShutDown.Name = "cbxFinishAutoShutDown";
+            this.cbxFinishAutoShutDown.Size = new System.Drawing.Size(114, 16);
+            this.cbxFinishAutoShutDown.TabIndex = 44;
+            this.cbxFinishAutoShutDown.Text = " 下载完自动关机";
+            this.cbxFinishAutoShutDown.UseVisualStyleBackColor = true;
+            this.cbxFinishAutoShutDown.CheckedChanged += new System.EventHandler(this.cbxFinishAutoShutDown_CheckedChanged);
+            // 
             // lblInput
             // 
             this.lblInput.Location = new System.Drawing.Point(14, 43);
@@ -819,6 +863,17 @@ namespace Obremex.Download
             this.btnFeedback.UseVisualStyleBackColor = true;
             this.btnFeedback.Click += new System.EventHandler(this.btnFeedback_Click);
             // 
+            // btnExport
+            // 
+            this.btnExport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnExport.Location = new System.Drawing.Point(817, 100);
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Size = new System.Drawing.Size(51, 23);
+            this.btnExport.TabIndex = 0;
+            this.btnExport.Text = "导出";
+            this.btnExport.UseVisualStyleBackColor = true;
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
+            // 
             // lblProgress
             // 
             this.lblProgress.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
@@ -882,6 +937,7 @@ namespace Obremex.Download
             this.Controls.Add(this.llSoftwareUpdate);
             this.Controls.Add(this.msMain);
             this.Controls.Add(this.llLogin);
+            this.Controls.Add(this.tSmartProgressBar1);
             this.Controls.Add(this.lblUserInfo);
             this.Controls.Add(this.tcPanel);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -990,6 +1046,12 @@ namespace Obremex.Download
                 llPrivateSetting.Text = template.SettingShowName;
                 lblInput.Text = string.IsNullOrEmpty(template.UserInputText) ? MultiLanguage.GetString("text.starturl", "起始地址") : template.UserInputText;
             }
+
+            string isAutoShutDown = Global.config.getValue("AutoShutDown");
+            if (string.IsNullOrEmpty(isAutoShutDown))
+                isAutoShutDown = "0";
+
+            cbxFinishAutoShutDown.Checked = (isAutoShutDown == "1");
         }
 
         private void CbxUrl_DragDrop(object sender, DragEventArgs e)
@@ -1022,32 +1084,6 @@ namespace Obremex.Download
             }
         }
 
-        private void btnOpenFolder_Click(object sender, EventArgs e)
-        {
-            string folder = cbxSaveFolder.Text;
-            if (string.IsNullOrEmpty(folder))
-            {
-                return;
-            }
-            List<Download.Core.Site> sites = GatherManager.Instance.GetAllSites();
-            if (sites.Count == 1)
-            {
-                if (string.IsNullOrEmpty(sites[0].Name) == false && (Global.config.getValue("NoWebSiteName") != "1"))
-                {
-                    folder = folder + @"\" + sites[0].Name;
-                }
-            }
-            if (System.IO.Directory.Exists(folder) == true)
-            {
-                System.Diagnostics.Process.Start(folder);
-            }
-            else
-            {
-                MessageBox.Show(this.s("folder.noexist", folder + "目录不存在，请下载完毕后再打开"));
-            }
-        }
-
-
         private void btnBatch_Click(object sender, EventArgs e)
         {
         }
@@ -1076,83 +1112,16 @@ namespace Obremex.Download
             cbxUrl.SelectAll();
         }
 
+        /// <summary>
+        /// Only rows whose Tag is a Site are removed.
+        /// </summary>
         private void btnDelete_Click(object sender, EventArgs e)
         {
-        }
-
-        private void MultiTaskForm_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            GatherManager.Instance.Close();
-            RequestHelper.Instance.close();
-            
-            User.Instance.Logout(Global.Token);
-            Global.config.save(true);
-        }
-
-        private void tsmiViewLog_Click(object sender, EventArgs e)
-        {
-            string file = string.Format(@"{0}\log\{1}.log", System.Windows.Forms.Application.StartupPath, System.DateTime.Now.ToString("yyyyMMdd"));
-            if (System.IO.File.Exists(file))
+            foreach (DataGridViewRow row in dgvSets.SelectedRows)
             {
-                System.Diagnostics.Process.Start(file);
+                if (row.Tag is Download.Core.Site)
+                    dgvSets.Rows.Remove(row);
             }
-        }
-
-        private void cbxTemplate_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            var template = cbxTemplate.SelectedItem as Obremex.Download.Core.Template;
-            if (template == null)
-            {
-                llPrivateSetting.Visible = false;
-                return;
-            }
-            llPrivateSetting.Visible = true;
-            if (template.Number == "More")
-            {
-                System.Diagnostics.Process.Start("http://www.vendor-site.example/more.htm");
-                return;
-            }
-            if (template.Number == "UserDefine.Easy")
-            {
-                Obremex.Download.Album.Custom.SettingForm form = new Obremex.Download.Album.Custom.SettingForm();
-                if (form.ShowDialog() == DialogResult.OK)
-                {
-                    this.update_template_list();
-                }
-                return;
-            }
-            if (template.Number == "UserDefine.Expert")
-            {
-                Obremex.Download.Album.Custom.ExpertSettingForm form = new Obremex.Download.Album.Custom.ExpertSettingForm();
-                if (form.ShowDialog() == DialogResult.OK)
-                {
-                    this.update_template_list();
-                }
-                return;
-            }
-            if (template.Number == "UserDefine.Custom")
-            {
-                return;
-            }
-            llPrivateSetting.Visible = string.IsNullOrEmpty(template.SettingShowName) == false;
-            llPrivateSetting.Text = template.SettingShowName;
-            lblInput.Text = string.IsNullOrEmpty(template.UserInputText) ? MultiLanguage.GetString("text.starturl", "起始地址") : template.UserInputText;
-        }
-
-        private void tsmiFeedback_Click(object sender, EventArgs e)
-        {
-            string Category = "Feedback";
-            FeedbackForm form = new FeedbackForm() { Category = Category, Tip="售后问题请勿在此反馈，参考官网教程或加QQ群", Text="功能建议", InputTip = "您认为软件在功能上还有哪些需要完善的，请在此录入。\r\n\r\n我们收到后会认真考虑是否加入到开发计划。"};
-            if (form.ShowDialog() == DialogResult.OK)
-            {
-                MessageBox.Show("您的建议已提交，谢谢您的支持！");
-            }
-        }
-
-        private void tsmiModifyPassword_Click(object sender, EventArgs e)
-        {
-            UserModifyPasswordFormV1 form = new UserModifyPasswordFormV1() { IsSendMail = false, LoginTipText = "" };
-            form.ShowDialog();
         }
 
         private void tsmiOpenAppFolder_Click(object sender, EventArgs e)
@@ -1162,88 +1131,6 @@ namespace Obremex.Download
 
         private void tsmiLiveUpdate_Click(object sender, EventArgs e)
         {
-        }
-
-        private void setTitle()
-        {
-            string IsTrial = "";
-            if (Global.IsTrial == true)
-            {
-                IsTrial = MultiLanguage.GetString(this.Name + ".text.trial.tip", "(试用版仅能下5张，购买开通VIP会员后不限制)");
-            }
-            string productName = "";
-            if(OEMManager.Instance.isOEM == true)
-            {
-                productName = ProductEntity.Instance.entity.ProductName;
-            }
-            else
-            {
-                productName = this.s("productname", Application.ProductName);
-            }
-            this.Text = string.Format("{0} {1} {2}", productName, System.Windows.Forms.Application.ProductVersion, IsTrial);
-            notifyIcon1.Visible = false;
-            notifyIcon1.Text = ProductEntity.Instance.entity.ProductName;
-        }
-
-        private void Login()
-        {
-            DialogResult result = DialogResult.Cancel;
-            if (OEMManager.Instance.isOEM == true)
-            {
-                LoginFormOEM form = new LoginFormOEM();
-                result = form.ShowDialog();
-            }
-            else
-            {
-                LoginFormV1 form = new LoginFormV1();
-                form.ForgetPasswordUrl = String.Format("{0}/member/forgetpassword.aspx", Global.OfficalWebsite);
-                result = form.ShowDialog();
-            }
-            if (result == DialogResult.OK)
-            {
-                if (User.Instance.UpdateLicenseCode(Global.ProductCode, "2", Obremex.Framework.Cloud.OEMManager.Instance.Number) == false)
-                {
-                    Global.IsTrial = true;
-                    MessageBox.Show(this.s("text.trial.tip", "试用版仅能下载5个文件，购买开通会员后不限制"));
-                }
-                else
-                {
-                    Global.IsTrial = false;
-                    llLogin.Text = MultiLanguage.GetString(this.Name + ".llLogin.logoff", "注销");
-                }
-                this.update_license();
-                this.update_template_list(true);
-                foreach (var site in GatherManager.Instance.GetAllSites())
-                {
-                    site.CurrentTemplate.CheckLicense();
-                }
-            }
-            else if (result == DialogResult.Ignore)
-            {
-                Global.IsTrial = true;
-                this.update_template_list();
-            }
-            this.update_ui_controls();
-            this.setTitle();
-        }
-
-        private void llLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            if (string.IsNullOrEmpty(Global.Token))
-            {
-                this.Login();
-                return;
-            }
-            if (MessageBox.Show(this.s("text.confirm.logoff", "确定要注销吗？"), "", MessageBoxButtons.YesNo) == DialogResult.Yes)
-            {
-                string result = User.Instance.Logout(Global.Token);
-                llLogin.Text = MultiLanguage.GetString(this.Name + ".llLogin", "登录");
-                Global.IsTrial = true;
-                Global.Token = "";
-                this.update_license();
-                this.update_template_list();
-                setTitle();
-            }
         }
 
         private void tsmiSetting_Click(object sender, EventArgs e)
@@ -1258,10 +1145,6 @@ namespace Obremex.Download
         {
             Global.config.setValue("ServerVersionListMd5", "", true);
             Obremex.Download.Engine.UpdateManager.Instance.LiveUpdate();
-        }
-
-        private void wbAD_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
-        {
         }
 
         private void tsmiBuy_Click(object sender, EventArgs e)
@@ -1290,78 +1173,6 @@ namespace Obremex.Download
         private void tsmiTourial_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start(Obremex.CommonLib.App.Global.OfficalWebsite + "/ppdownloader-help.htm");
-        }
-
-        private void btnSelectSaveFolder_Click(object sender, EventArgs e)
-        {
-            System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog();
-            string path = Global.config.getValue("ResourceSaveFolder");
-            if (path.StartsWith("\\"))
-            {
-                dialog.SelectedPath = System.Windows.Forms.Application.StartupPath + path;
-            }
-            else
-            {
-                dialog.SelectedPath = path;
-            }
-            if (dialog.ShowDialog() == DialogResult.OK)
-            {
-                this.cbxSaveFolder.Text = dialog.SelectedPath;
-                Global.config.setValue("ResourceSaveFolder", this.cbxSaveFolder.Text, true);
-            }            
-        }
-
-        private void CheckDiskFreeSpace()
-        {
-            if (string.IsNullOrEmpty(cbxSaveFolder.Text))
-            {
-                return;
-            }
-            string path = cbxSaveFolder.Text;
-            if (path.StartsWith("\\"))
-            {
-                path = System.Windows.Forms.Application.StartupPath + path;
-            }
-            string driver = Obremex.CommonLib.IO.Path.getDriver(path);
-            if (string.IsNullOrEmpty(driver))
-            {
-                return;
-            }
-            string message = this.s("disk.freespace", "剩余空间:");
-            ulong bytes = Obremex.CommonLib.Hardware.AtapiDevice.GetFreeSpace(driver);
-            if (bytes > (1024 * 1024 * 1024L))
-            {
-                message += Math.Round(bytes * 1.00 / (1024 * 1024 * 1024L), 2).ToString() + "GB";
-                lblFreeDiskSpace.ForeColor = System.Drawing.Color.FromArgb(98, 98, 98);
-            }
-            else if (bytes > (1024 * 1024L))
-            {
-                message += Math.Round(bytes * 1.00 / (1024 * 1024L)) + MultiLanguage.GetString("mainform.disk.freespace.warning.msg", "剩余空间不足");
-                lblFreeDiskSpace.ForeColor = System.Drawing.Color.Blue;
-            }
-            else
-            {
-                message += Math.Round(bytes * 1.00 / 1024) + MultiLanguage.GetString("mainform.disk.freespace.error.msg", "无可用空间");
-                lblFreeDiskSpace.ForeColor = System.Drawing.Color.Red;
-            }
-            lblFreeDiskSpace.Text = message;
-        }
-        private void CheckMultiOnline()
-        {
-            if (Global.IsOffLine != null && Global.IsOffLine == true)
-            {
-                lblProgress.Text = this.s("cancel.download", "已取消下载，等待线程结束...");
-                btnBegin.Enabled = false;
-                btnPause.Enabled = false;
-                GatherManager.Instance.Cancel(false);
-                Global.IsOffLine = null;
-                Global.Token = "";
-                this.llLogin.Text = this.s("llLogin", "登录");
-                Global.IsTrial = true;
-                MessageBox.Show(this.s("offline", "您已被迫下线。网络中断、此帐号已在其他位置登录都是可能的下线原因。\r\n\r\n如需更多在线许可数量，请联系客服增加授权"));
-            }           
-
-            return;
         }
 
         private void CheckNotice() 
@@ -1408,19 +1219,6 @@ namespace Obremex.Download
             }
         }
 
-        string _url1 = "";
-        string _url2 = "";
-        string _url3 = "";
-        private void timerCheckOther_Tick(object sender, EventArgs e)
-        {
-            CheckDiskFreeSpace();
-            CheckMultiOnline();
-            if (IsForceExit == true)
-            {
-                System.Windows.Forms.Application.Exit();
-            }
-        }
-
         private void llPrivateSetting_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (cbxTemplate.SelectedItem != null)
@@ -1437,14 +1235,6 @@ namespace Obremex.Download
             {
                 this.update_template_list();
             }
-        }
-
-        private void llWebsiteAdmin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            var form = new WebsiteFilterForm();
-            form.templates = Obremex.Download.Album.TemplateManager.GetUsableTemplate4PPDownloader(Download.Global.Instance.AppVersion, false);
-            form.ShowDialog();
-            this.update_template_list();
         }
 
         private void btnBatchAdd_Click(object sender, EventArgs e)
@@ -1475,23 +1265,6 @@ namespace Obremex.Download
             this.load_request_history();
         }
 
-        private void load_request_history()
-        {
-            Obremex.Download.Core.Template template = this.cbxTemplate.SelectedItem as Obremex.Download.Core.Template;
-            if (template == null)
-            {
-                return;
-            }
-            var lst = BLL.RequestHistory.get_request_history(template.Number, 15);
-
-            cbxUrl.Items.Clear();
-            foreach (Download.Model.RequestHistory  item in lst)
-            {
-                cbxUrl.Items.Add(item.Url);
-            }
-            cbxUrl.Items.Add(this.s("text.clear.history", "清空历史记录..."));
-        }
-
         private void load_save_history() 
         {
             var lst = BLL.SaveHistory.get_save_history(15);
@@ -1507,51 +1280,12 @@ namespace Obremex.Download
             load_save_history();
         }
 
-        private void cbxSaveFolder_MeasureItem(object sender, MeasureItemEventArgs e)
-        {
-            e.ItemHeight = 20;
-        }
-
-        private void cbxSaveFolder_DrawItem(object sender, DrawItemEventArgs e)
-        {
-            if (e.Index < 0) { return; }
-            e.DrawBackground();
-            e.DrawFocusRectangle();
-
-            if (cbxSaveFolder.Items.Count <= e.Index)
-            {
-                return;
-            }
-            var item = cbxSaveFolder.Items[e.Index];
-            Brush forecolor = new SolidBrush(e.ForeColor);
-
-            e.Graphics.DrawString(item.ToString(), e.Font, forecolor, e.Bounds.X, e.Bounds.Y + 3);
-            forecolor.Dispose();
-        }
-
         private void cbxUrl_MeasureItem(object sender, MeasureItemEventArgs e)
         {
             e.ItemHeight = 20;
         }
 
 
-        private void cbxUrl_DrawItem(object sender, DrawItemEventArgs e)
-        {
-            if (e.Index < 0) { return; }
-            e.DrawBackground();
-            e.DrawFocusRectangle();
-
-            if(cbxUrl.Items.Count<=e.Index)
-            {
-                return;
-            }
-            var item = cbxUrl.Items[e.Index];
-            Brush forecolor = new SolidBrush(e.ForeColor);
-
-            e.Graphics.DrawString(item.ToString(),e.Font, forecolor, e.Bounds.X, e.Bounds.Y + 3);
-            forecolor.Dispose();
-        }
-    
         private void MultiTaskForm_MinimumSizeChanged(object sender, EventArgs e)
         {
         }
@@ -1568,29 +1302,6 @@ namespace Obremex.Download
                 return;
             }
         }
-        void NotifyShowOrHide() 
-        {
-            if (Global.config.getValue("MinisizeAsHide") == "1")
-            {
-                if (this.Visible)
-                {
-                    notifyIcon1.Visible = true;
-                    this.Hide();
-                    this.ShowInTaskbar = false;
-                }
-                else
-                {
-                    notifyIcon1.Visible = false;
-                    this.Visible = true;
-                    this.ShowInTaskbar = true;
-                    this.Show();
-                    //设置最前端显示，保证程序不在后台
-                    this.BringToFront();
-                    this.WindowState = FormWindowState.Normal;
-                    this.Activate();
-                }
-            }
-        }
        
         private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
         {
@@ -1604,11 +1315,6 @@ namespace Obremex.Download
 
         private void notifyIcon1_DoubleClick(object sender, EventArgs e)
         {
-        }
-
-        private void tsmiExit_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         private void tsmiShowOrHide_Click(object sender, EventArgs e)
@@ -1639,33 +1345,6 @@ namespace Obremex.Download
             WinFormHelper.call_python(this, "export", "run", this, null);
         }
 
-        Obremex.Download.Core.Template matchTemplate(string url)
-        {
-            foreach(Obremex.Download.Core.Template obj in cbxTemplate.Items)
-            {
-                if (obj.pyMethodExist("sys", "check_userinput") == false)
-                { continue; }
-                if (obj.pyGet<string>("sys", "check_userinput", url, null)=="ok")
-                {
-                    return obj;
-                }
-            }
-            return null;
-        }
-
-        Obremex.Download.Core.Template getTemplate(string number)
-        {
-            foreach (Obremex.Download.Core.Template obj in cbxTemplate.Items)
-            {
-                if (obj.Number == number)
-                {
-                    return obj;
-                }
-            }
-            return null;
-        }
-
-
         private void btnImport_Click(object sender, EventArgs e)
         {
         }
@@ -1673,34 +1352,9 @@ namespace Obremex.Download
         {
             e.Value = getCellValue(e.ColumnIndex, e.RowIndex);
         }
-        private Object getCellValue(int columnIndex, int rowIndex)
-        {
-            if (listDGVRData.Count == 0) { return null; }
-            if (listDGVRData.Count - 1 < rowIndex) { return null; }
-            string text = "";
-            object obj = listDGVRData.GetValue(rowIndex);
-            Download.Core.Site site = obj as Download.Core.Site;
-            if (site != null)
-            {
-                switch (columnIndex)
-                {
-                    case 1:
-                        {
-                            text = string.IsNullOrEmpty(site.Name) ? site.UserArgs : site.Name;
-                            break;
-                        }
-                }
-                return text;
-            }
-            return text;
-        }
 
         private void dgvTask_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-        }
-        private void tsmiInternet_Click(object sender, EventArgs e)
-        {
-            new Process { StartInfo = new ProcessStartInfo("rundll32.exe", @"shell32.dll,Control_RunDLL inetcpl.cpl") }.Start();
         }
 
         private void tsmiCooperation_Click(object sender, EventArgs e)
@@ -1736,35 +1390,6 @@ namespace Obremex.Download
         {
             base.WndProc(ref m);
 
-        }
-        private void DrawTitleBarPaint(ref Message m)
-        {
-            // Get the frame's device context.
-            IntPtr hFrmDC = GetWindowDC(m.HWnd);
-            // Get a System.Drawing.Graphics object.
-            Graphics frmGraphics = Graphics.FromHdc(hFrmDC);
-            Brush titleBrush = new SolidBrush(System.Drawing.Color.FromArgb(190, 231, 233));
-            Rectangle left = new Rectangle(0, 32, 9, this.Height);
-            Rectangle bottom = new Rectangle(0, this.Height - 9, this.Width, 9);
-            Rectangle right = new Rectangle(this.Width - 9, 32, 9, this.Height);
-            frmGraphics.FillRectangle(titleBrush, left);
-            frmGraphics.FillRectangle(titleBrush, bottom);
-            frmGraphics.FillRectangle(titleBrush, right);
-
-
-            Rectangle header = new Rectangle(0, 0, this.Width, 32);
-            frmGraphics.FillRectangle(titleBrush, header);
-
-            Font myFont = new Font("宋体", 10.5f);
-
-            StringFormat centerFormat = new StringFormat();
-            centerFormat.Alignment = StringAlignment.Center;
-            centerFormat.LineAlignment = StringAlignment.Center;
-            frmGraphics.DrawString("form", myFont, new SolidBrush(System.Drawing.Color.FromArgb(11, 27, 117)), header, centerFormat);
-
-            frmGraphics.Dispose();
-            // Release the frame's device context.
-            ReleaseDC(m.HWnd, hFrmDC);
         }
     }
 }

@@ -38,13 +38,7 @@ namespace Obremex.Download
 {
     public partial class MultiTaskForm : Form
     {
-        bool is_update_row_data = false;
         bool IsTipUpdateMessage = false;
-        /// <summary>
-        /// Set by the monitor's folder scan and acted on by timerCheckOther_Tick, which exits the
-        /// application.
-        /// </summary>
-        bool IsForceExit = false;
         /// <summary>
         /// Allows one WebView2 initialisation at a time.
         /// </summary>
@@ -54,7 +48,6 @@ namespace Obremex.Download
         Obremex.Download.Core.EmbedBrowser Browser2;
         Obremex.Download.Core.EmbedBrowser Browser3;
 
-        Obremex.CommonLib.Model.SmartList<Object> listDGVRData = new Obremex.CommonLib.Model.SmartList<Object>();
         /// <summary>
         /// Index of the next notice to show. change_notice wraps it back to 0 at the end of the
         /// list.
@@ -100,22 +93,6 @@ namespace Obremex.Download
         {
             //默认高度：前面一个数为高度大小.要自定义，可使e.ItemHeight 属性赋值
             e.ItemHeight = cbxTemplate.Font.Height + 8;
-        }
-
-        private void cbxTemplate_DrawItem(object sender, DrawItemEventArgs e)
-        {
-            // WinForms passes index -1 when there is no item to draw.
-            if (e.Index < 0) { return; }
-            e.DrawBackground();
-            e.DrawFocusRectangle();
-
-            Brush forecolor = new SolidBrush(e.ForeColor);
-            // Items that are not templates draw as an empty row.
-            Obremex.Download.Core.Template template = cbxTemplate.Items[e.Index] as Obremex.Download.Core.Template;
-            if (template == null) { return; }
-
-            e.Graphics.DrawString(template.Name, e.Font, forecolor, e.Bounds.X, e.Bounds.Y + 3);
-            forecolor.Dispose();
         }
 
         /// <summary>
@@ -251,136 +228,6 @@ namespace Obremex.Download
             return this.listDGVRData.GetValue(key) as Obremex.Download.Core.Set;
         }
 
-        public Hashtable _htMapSiteSet = new Hashtable();
-        public List<Object> _listSiteSetData = new List<Object>();
-        private void btnBegin_Click(object sender, EventArgs e)
-        {
-            if (System.IO.Directory.Exists(cbxSaveFolder.Text) == false)
-            {
-                if (MessageBox.Show("保存目录不存在，要创建吗？", "", MessageBoxButtons.YesNo) == DialogResult.No)
-                {
-                    return;
-                }
-                Path.createFolder(cbxSaveFolder.Text);
-                // Checked again after creating the folder, because the create call's outcome is
-                // not used directly.
-                if (System.IO.Directory.Exists(cbxSaveFolder.Text) == false)
-                {
-                    MessageBox.Show("保存目录创建失败，请选择一个存在的目录");
-                    return;
-                }
-            }
-            Global.config.setValue("LastInput", cbxUrl.Text, true);
-            Global.config.setValue("LastTemplateNumber", cbxTemplate.SelectedValue.ToString(), true);
-            Global.config.setValue("ResourceSaveFolder", cbxSaveFolder.Text, false);
-            // Reference comparison, not text comparison: it matches only because Tag is assigned
-            // the literal "Begin" below and string literals are interned. A "Begin" string built
-            // at run time would not match, and the click would start a new job instead of offering
-            // to cancel.
-            if (btnBegin.Tag == (object)"Begin")
-            {
-                if (MessageBox.Show(MultiLanguage.GetString(this.Name + ".text.confirm.cancel", "确定要取消吗？"), "", MessageBoxButtons.YesNo) == DialogResult.No)
-                {
-                    return;
-                }
-                // Tag is cleared at once, but both buttons stay disabled until the monitor tick
-                // sees over or abort and re-enables Begin.
-                btnBegin.Tag = null;
-                lblProgress.Text = MultiLanguage.GetString(this.Name + ".text.waitting", "已取消，等待完成");
-                btnBegin.Enabled = false;
-                btnPause.Enabled = false;
-                GatherManager.Instance.Cancel(false);
-                return;
-            }
-            try
-            {
-                // A false result stops the start. An exception instead offers the download page,
-                // and force_close then exits without the close confirmation.
-                if (Obremex.Download.Core.InnerBrowser.initialize() == false)
-                {
-                    MessageBox.Show(MultiLanguage.GetString("Program.browser.unavailable", "内部浏览器初始化失败，请联系软件供应商。"));
-                    return;
-                }
-            }
-            catch (Exception err)
-            {
-                if (MessageBox.Show("内部浏览器初始化失败，可能需要完全更新。请关闭软件，到官网下载安装最新版。\n\n需要立即打开官网下载页面并关闭软件吗？", "软件异常", MessageBoxButtons.YesNo) == DialogResult.Yes)
-                {
-                    System.Diagnostics.Process.Start(Global.OfficalWebsite);
-                    force_close();
-                }
-                Global.logs.AddDebug(err.Message, true);
-                return;
-            }
-            Global.Tip = "";
-            if (Global.IsTrial == true)
-            {
-                MessageBox.Show(MultiLanguage.GetString(Name + ".text.trial.tip", "试用版只能下载5-8个文件，如需下载更多请购买注册"));
-            }
-            // Zero queued sites: the box text is queued. One site: it is reset and reused only if
-            // it came from the same text, otherwise it is replaced. Two or more sites: they start
-            // as queued and the box text is ignored.
-            List<Download.Core.Site> lst = GatherManager.Instance.GetAllSites();
-            int count = lst.Count;
-            if (count == 0)
-            {
-                GatherManager.Instance.ClearSite();
-                if (add_site(cbxUrl.Text, null) == false)
-                {
-                    return;
-                }
-                update_dgv_data();
-            }
-            else if (count == 1)
-            {
-                bool IsCanBegin = false;
-                Download.Core.Site savedSite = lst[0];
-                if (savedSite != null && savedSite.UserArgs == cbxUrl.Text)
-                {
-                    IsCanBegin = true;
-                }
-                if (IsCanBegin)
-                {
-                    savedSite.Reset();
-                }
-                else
-                {
-                    GatherManager.Instance.ClearSite();
-                    if (add_site(cbxUrl.Text, null) == false)
-                    {
-                        return;
-                    }
-                }
-            }
-            if (GatherManager.Instance.Begin() == false)
-            {
-                return;
-            }
-            // The save folder goes into history only after Begin succeeds.
-            BLL.SaveHistory.add_save_history(new Download.Model.SaveHistory() { Folder = cbxSaveFolder.Text});
-            lblProgress.Text = "";
-            btnBegin.Text = MultiLanguage.GetString(this.Name + "." + btnBegin.Name + ".Cancel", "取消");
-            btnBegin.Tag = "Begin";
-            btnPause.Enabled = true;
-            Global.logs.AddResult("任务开始：" + cbxUrl.Text, true);
-        }
-
-        private void btnPause_Click(object sender, EventArgs e)
-        {
-            // Pause state is read from the button caption. That only works while the caption is
-            // set from the same language keys, as update_ui_text also does.
-            if (btnPause.Text == this.s(btnPause.Name, "暂停"))
-            {
-                btnPause.Text = this.s(btnPause.Name+".Resume", "恢复");
-                GatherManager.Instance.Pause();
-            }
-            else
-            {
-                btnPause.Text = this.s(btnPause.Name, "暂停");
-                GatherManager.Instance.Resume();
-            }
-        }
-
         private bool ExecuteCallbackSelectForm(Obremex.Download.Core.Site site)
         {
             // With IsDownloadAll set to "1", every previewed set is selected and no dialog is
@@ -442,7 +289,6 @@ namespace Obremex.Download
             dgvSets.Invalidate(false);
         }
 
-        public object lock_site_data = new object();
         /// <summary>
         /// Flattens the queue into grid rows: each site is followed by its selected sets. For
         /// example, two sites with 3 and 1 selected sets give 6 rows. dgvSets runs in virtual mode,
@@ -519,6 +365,9 @@ namespace Obremex.Download
                             // a non-number.
                             double Percent = Math.Round(100.0 * GatherManager.Instance.FinishedCount / GatherManager.Instance.PlanCount, 0);
                             lblProgress.Text = string.Format(this.s("lblProgress.downloading.format", "下载进度：{0}/{1} - {2}%"), GatherManager.Instance.FinishedCount, GatherManager.Instance.PlanCount, Percent);
+
+                            tSmartProgressBar1.Maximum = GatherManager.Instance.PlanCount;
+                            tSmartProgressBar1.Value = GatherManager.Instance.FinishedCount;
                         }
                         break;
                     }
@@ -540,6 +389,9 @@ namespace Obremex.Download
                         else
                         {
                             lblProgress.Text = string.Format(this.s("lblProgress.over.format", "成功：{0} 失败：{1} 过滤：{2}"), GatherManager.Instance.FinishedCount, GatherManager.Instance.FailedCount, GatherManager.Instance.FilterCount);
+
+                            tSmartProgressBar1.Maximum = GatherManager.Instance.PlanCount;
+                            tSmartProgressBar1.Value = GatherManager.Instance.PlanCount;
                         }
                         // Resetting to ready makes this branch run once per finished job.
                         // Otherwise every later tick would log again, replay the sound and re-run
@@ -614,6 +466,10 @@ namespace Obremex.Download
             {
                 listDGVRData.GetValue(site.Key);
             }
+            foreach (String data in Global.logs.getInfo(999))
+            {
+                tbxLogs.AppendText(data + "\r\n");
+            }
             // Debug lines appear only in debug mode and are separated by a blank line. Result
             // lines are single-spaced.
             if (Global.IsDebugMode)
@@ -627,98 +483,6 @@ namespace Obremex.Download
             {
                 tbxLogs.AppendText(line + "\r\n");
             }
-        }
-
-        /// <summary>
-        /// Lists the usable templates minus those whose Number is set to "1" in filter_website.xml.
-        /// Without that file nothing is hidden. If every template is hidden, the combo keeps its
-        /// old contents.
-        /// </summary>
-        private void update_template_list(bool isCheckLicense = false)
-        {
-            List<Obremex.Download.Core.Template> templates = Obremex.Download.Album.TemplateManager.GetUsableTemplates();
-            Obremex.CommonLib.App.Config filter = new Obremex.CommonLib.App.Config();
-            string file = string.Format("{0}\\filter_website.xml", System.Windows.Forms.Application.StartupPath);
-            if (File.Exists(file) && filter.IsLoaded() == false)
-            {
-                filter.setFilename(file);
-                filter.loadConfig();
-            }
-            List<Obremex.Download.Core.Template> usable = new List<Obremex.Download.Core.Template>();
-            foreach (Obremex.Download.Core.Template template in templates)
-            {
-                if (filter.getValue(template.Number) != "1")
-                {
-                    usable.Add(template);
-                }
-            }
-            if (usable.Count == 0)
-            {
-                MessageBox.Show(this.s("notemplate", "未能找到可用模板"));
-                return;
-            }
-            cbxTemplate.DataSource = usable;
-            cbxTemplate.DisplayMember = "Name";
-            cbxTemplate.ValueMember = "Number";
-            // Restores the last-used template by Number. An unknown number leaves nothing
-            // selected, and the first entry is used instead.
-            cbxTemplate.SelectedValue = Global.config.getValue("LastTemplateNumber");
-            if (cbxTemplate.SelectedItem == null && cbxTemplate.Items.Count > 0)
-            {
-                cbxTemplate.SelectedIndex = 0;
-            }
-        }
-
-        /// <summary>
-        /// Licence details are shown only for a logged-in, non-trial user. The login link text
-        /// follows Token alone.
-        /// </summary>
-        private void update_license()
-        {
-            string text = "";
-            string tip = "";
-            if (string.IsNullOrEmpty(Global.Token) == false && Global.IsTrial == false)
-            {
-                List<Obremex.CRM.Model.CRMLicense> licenses = AppController.GetLicenseList();
-                if (licenses.Count == 0)
-                {
-                    text = string.Format(this.s("trial.tip", "{0} 试用会员，功能受限"), Global.LoginName);
-                }
-                else if (licenses.Count == 1)
-                {
-                    Obremex.CRM.Model.CRMLicense license = licenses[0];
-                    // TimeSpan.Days truncates, so an expiry 29.9 days away shows 29.
-                    text = string.Format(this.s("lic.tip", "{0} {1}({2}) 余{3}天"), Global.LoginName, license.SerialName, license.ModuleName, (license.ExpireDate - DateTime.Now).Days);
-                }
-                else
-                {
-                    text = string.Format(this.s("lic.tip", "{0} 多份授权(鼠标悬停查看)"), Global.LoginName);
-                    foreach (Obremex.CRM.Model.CRMLicense license in licenses)
-                    {
-                        tip += string.Format("{0}({1}) 余{2}天\r\n", license.SerialName, license.ModuleName, (license.ExpireDate - DateTime.Now).Days);
-                    }
-                }
-                foreach (Obremex.CRM.Model.CRMLicense license in licenses)
-                {
-                    // Under 30 days left turns the label brown, and under 10 days turns it red.
-                    if ((license.ExpireDate - DateTime.Now).Days < 30)
-                    {
-                        lblUserInfo.ForeColor = Color.Brown;
-                    }
-                    if ((license.ExpireDate - DateTime.Now).Days < 10)
-                    {
-                        lblUserInfo.ForeColor = Color.Red;
-                    }
-                }
-            }
-            lblUserInfo.Text = text;
-            toolTipHelp.SetToolTip(lblUserInfo, tip);
-            if (string.IsNullOrEmpty(Global.Token) == false)
-            {
-                llLogin.Text = MultiLanguage.GetString(this.Name + ".llLogin.logoff", "注销");
-                return;
-            }
-            llLogin.Text = MultiLanguage.GetString(this.Name + ".llLogin", "登录");
         }
 
         /// <summary>
@@ -923,106 +687,14 @@ namespace Obremex.Download
             }
         }
 
-        /// <summary>
-        /// Captures the screen area under the form, including anything overlapping it, and passes
-        /// it to the feedback dialog. The bitmap is disposed after the dialog closes.
-        /// </summary>
-        private void btnFeedback_Click(object sender, EventArgs e)
-        {
-            Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            Image img = new Bitmap(rect.Width, rect.Height);
-            Graphics.FromImage(img).CopyFromScreen(this.Left, this.Top, 0, 0, new Size(this.Width, this.Height));
-            FeedbackForm form = new FeedbackForm() { _img = img };
-            form.ShowDialog();
-            img.Dispose();
-        }
-
         private void tsmiActivation_Click(object sender, EventArgs e)
         {
             ActiveForm form = new ActiveForm();
             form.ShowDialog();
         }
 
-        /// <summary>
-        /// Choosing the final "clear history" entry, which load_request_history appends, wipes
-        /// request history and the remembered input.
-        /// </summary>
-        private void cbxUrl_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (cbxUrl.Text == this.s("text.clear.history","清空历史记录..."))
-            {
-                BLL.RequestHistory.clear_all();
-                Global.config.setValue("LastInput", "", true);
-                cbxUrl.Text = "";
-                cbxUrl.Items.Clear();
-                cbxUrl.SelectedItem = null;
-            }
-        }
         private void cbxUrl_TextUpdate(object sender, EventArgs e)
         {
-        }
-
-        bool is_force_close = false;
-        /// <summary>
-        /// The flag makes MultiTaskForm_FormClosing skip its confirmation during this exit.
-        /// </summary>
-        private void force_close()
-        {
-            this.is_force_close = true;
-            Application.Exit();
-        }
-        /// <summary>
-        /// Cancelling here also skips MultiTaskForm_FormClosed, which stops the engine, logs out
-        /// and saves the config.
-        /// </summary>
-        private void MultiTaskForm_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (is_force_close)
-            {
-                return;
-            }
-            if (MessageBox.Show(this.s("text.close.confirm", "确定要停止下载并关闭程序吗？"), "", MessageBoxButtons.YesNo) == DialogResult.No)
-            {
-                e.Cancel = true;
-                return;
-            }
-        }
-
-        private void btnViewHelp_Click(object sender, EventArgs e)
-        {
-            Obremex.Download.Core.Template template = cbxTemplate.SelectedItem as Obremex.Download.Core.Template;
-            if (template != null)
-            {
-                System.Diagnostics.Process.Start(string.Format("{0}/help.aspx?number={1}", Global.OfficalWebsite, template.Number));
-            }
-        }
-
-        private void tsmiClearBrowserCache_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show("清空所有内置浏览器缓存及数据，然后重启软件，确定吗？", "", MessageBoxButtons.YesNo) == DialogResult.No)
-            {
-                return;
-            }
-            string path = AppController.browser_cache_path;
-            string path2 = AppController.browser_userdata_path;
-            // The embedded browser is shut down before its folders are deleted.
-            Obremex.Download.Core.InnerBrowser.uninit();
-            try
-            {
-                // Directory.Delete throws when a folder is missing. The second folder is then left
-                // alone, no restart follows, and only the error text is shown.
-                System.IO.Directory.Delete(path, true);
-                System.IO.Directory.Delete(path2, true);
-                if (System.IO.File.Exists(path) == false)
-                {
-                    MessageBox.Show("已删除，程序将重新启动");
-                    Obremex.Download.Engine.UpdateManager.Instance.restart();
-                }
-            }
-            catch (Exception err)
-            {
-                MessageBox.Show(err.Message);
-            }
         }
 
         private void btnCopyLog_Click(object sender, EventArgs e)
@@ -1226,8 +898,34 @@ namespace Obremex.Download
                 TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
 
+        /// <summary>
+        /// Row indexes map onto the last snapshot in _listSiteSetData, and rows beyond it are
+        /// skipped. Sites contribute UserArgs and sets contribute Url, one per line.
+        /// </summary>
         private void tsmiCopyUrl_Click(object sender, EventArgs e)
         {
+            string urls = "";
+
+            foreach (DataGridViewRow row in dgvSets.SelectedRows)
+            {
+                if (row.Index >= _listSiteSetData.Count)
+                    continue;
+
+                Obremex.Download.Core.Site site = _listSiteSetData[row.Index] as Obremex.Download.Core.Site;
+                if (site != null)
+                {
+                    urls = urls + site.UserArgs + "\r\n";
+                    continue;
+                }
+                Obremex.Download.Core.Set set = _listSiteSetData[row.Index] as Obremex.Download.Core.Set;
+                if (set != null)
+                {
+                    urls = urls + set.Url + "\r\n";
+                }
+            }
+
+            // Passing true keeps the text on the clipboard after the program exits.
+            Clipboard.SetDataObject(urls, true);
         }
 
         private void tsmiReDownload_Click(object sender, EventArgs e)
@@ -1236,59 +934,10 @@ namespace Obremex.Download
 
         private void tsmiDeleteUrl_Click(object sender, EventArgs e)
         {
-        }
-
-        /// <summary>
-        /// KeyPreview is on, so these shortcuts work whichever control has focus. Ctrl+L opens the
-        /// language editor in debug mode only, Ctrl+Alt+S opens OEM settings, and Ctrl+Shift+U
-        /// opens global settings.
-        /// </summary>
-        private void MultiTaskForm_KeyDown(object sender, KeyEventArgs e)
-        {
-            switch (e.KeyCode)
+            foreach (DataGridViewRow row in dgvSets.SelectedRows)
             {
-                case Keys.L:
-                    {
-                        if (e.Control && Global.IsDebugMode)
-                        {
-                            new Obremex.CommonLib.UI.WinForm.MultiLanguageForm().ShowDialog();
-                        }
-                        break;
-                    }
-                case Keys.P:
-                    {
-                        if (e.Shift && e.Control && e.Alt)
-                        {
-                            System.Security.Cryptography.RSACryptoServiceProvider rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
-                            rsa.FromXmlString("RSA_PRIVATE_KEY_XML_PLACEHOLDER");
-                            string message = "NDxmo8CZRAODIuYMZGs09rHWz0CMw4qTlc1qrnLBFKaIrYCFZhc3Mt3MAYQcRvQLdxZvwtNaGmEoASE1q3X6plKKWQuyD5WXhhL0p0AdQFoYnghCyTUq5d348o0NGj7IORln6BMCxpGRBPhDcjPzf686GsrzS6jUvqLuO1uEX/w=";
-                            MessageBox.Show(Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(message), false)));
-                        }
-                        break;
-                    }
-                case Keys.S:
-                    {
-                        if (e.Control && e.Alt && new OEMSettingForm().ShowDialog() == DialogResult.OK)
-                        {
-                            request();
-                            update_template_list(false);
-                            setTitle();
-                            update_license();
-                            update_ui_controls();
-                            update_ui_text();
-                            CheckDiskFreeSpace();
-                            tsmiLanguage.Visible = MultiLanguage.IsEnableMultiLanguage;
-                        }
-                        break;
-                    }
-                case Keys.U:
-                    {
-                        if (e.Shift && e.Control)
-                        {
-                            new Obremex.CommonLib.UI.WinForm.GlobalSettingForm().ShowDialog();
-                        }
-                        break;
-                    }
+                if (row.Tag is Obremex.Download.Core.Site)
+                    dgvSets.Rows.Remove(row);
             }
         }
 
@@ -1297,10 +946,6 @@ namespace Obremex.Download
         }
 
         private void MultiTaskForm_MouseDoubleClick(object sender, MouseEventArgs e)
-        {
-        }
-
-        private void cbxFinishAutoShutDown_CheckedChanged(object sender, EventArgs e)
         {
         }
 
@@ -1334,43 +979,12 @@ namespace Obremex.Download
         {
         }
 
-        private void btnTest_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                new Obremex.CommonLib.App.CSharpScript();
-            }
-            catch (Exception err)
-            {
-                MessageBox.Show(err.Message);
-            }
-        }
-
         private void tsmiLanguage_Click(object sender, EventArgs e)
         {
         }
 
         private void tsmiLanguage_DropDownOpened(object sender, EventArgs e)
         {
-        }
-
-        /// <summary>
-        /// Tag holds the language code set by update_language_memu. The choice is saved only when
-        /// loading that language succeeds.
-        /// </summary>
-        private void tsmiLanguage_Item_Click(object sender, EventArgs e)
-        {
-            ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            if (item != null && MultiLanguage.load(item.Tag.ToString()))
-            {
-                Global.config.setValue("CurrentLanguage", item.Tag.ToString(), true);
-                update_language_memu();
-                setTitle();
-                update_license();
-                update_ui_text();
-                CheckDiskFreeSpace();
-                update_template_list(false);
-            }
         }
 
         /// <summary>
@@ -1514,88 +1128,6 @@ namespace Obremex.Download
             pbxOfficialAccount.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             pbxOfficialAccount.SizeMode = PictureBoxSizeMode.StretchImage;
             tpDownload.Controls.Add(pbxOfficialAccount);
-        }
-
-        /// <summary>
-        /// Returns early when no language is configured, which leaves the designer texts in place.
-        /// Begin and Pause captions are picked from the current state so re-translation does not
-        /// reset them.
-        /// </summary>
-        private void update_ui_text()
-        {
-            if (string.IsNullOrEmpty(Global.config.getStringValue("CurrentLanguage", "")))
-            {
-                return;
-            }
-            MultiLanguage.applay_form(this);
-            MultiLanguage.applay_menu(menuTask);
-            if (btnBegin.Tag != null && btnBegin.Tag.ToString() == "Begin")
-            {
-                btnBegin.Text = MultiLanguage.GetString(this.Name + "." + btnBegin.Name + ".Cancel", "取消");
-            }
-            else
-            {
-                btnBegin.Text = MultiLanguage.GetString(this.Name + "." + btnBegin.Name, "开始");
-            }
-            if (AppController.IsPause)
-            {
-                btnPause.Text = this.s(btnPause.Name + ".Resume", "恢复");
-            }
-            else
-            {
-                btnPause.Text = this.s(btnPause.Name, "暂停");
-            }
-            if (string.IsNullOrEmpty(Global.LoginName) == false)
-            {
-                llLogin.Text = this.s("llLogin.logoff", "注销");
-                return;
-            }
-            llLogin.Text = this.s("llLogin", "登录");
-        }
-
-        /// <summary>
-        /// Each language entry is read as "code:name". For example, "en:English" gives code "en"
-        /// and the caption "English". Items are matched by caption, so repeated calls reuse
-        /// existing items, and only the current code is checked.
-        /// </summary>
-        private void update_language_memu()
-        {
-            string current = Global.config.getStringValue("CurrentLanguage", "");
-            List<string> languages = MultiLanguage.getSupportLanguageList();
-            tsmiLanguage.Visible = languages.Count > 0;
-            foreach (string language in languages)
-            {
-                string code = RegexHelper.MatchOnceMultiLine(language, ".*?(?=:)");
-                string name = RegexHelper.MatchOnceMultiLine(language, "(?<=:).*");
-                ToolStripItem found = null;
-                foreach (ToolStripItem item in tsmiLanguage.DropDownItems)
-                {
-                    if (item.Text == name)
-                    {
-                        found = item;
-                        break;
-                    }
-                }
-                ToolStripMenuItem menuItem = null;
-                if (found == null)
-                {
-                    menuItem = new ToolStripMenuItem(name, null, new EventHandler(tsmiLanguage_Item_Click));
-                    menuItem.Tag = code;
-                    tsmiLanguage.DropDownItems.Add(menuItem);
-                }
-                else
-                {
-                    menuItem = found as ToolStripMenuItem;
-                }
-                if (current == code)
-                {
-                    menuItem.Checked = true;
-                }
-                else
-                {
-                    menuItem.Checked = false;
-                }
-            }
         }
 
         private void tsmiLanguage_DropDownOpening(object sender, EventArgs e)
