@@ -77,6 +77,20 @@ namespace Obremex.CommonLib.App
             return def;
         }
 
+        /// <summary>
+        /// The keys of every setting, sorted.
+        /// </summary>
+        public List<string> getKeys()
+        {
+            List<string> keys;
+            lock (values)
+            {
+                keys = new List<string>(values.Keys);
+            }
+            keys.Sort(System.StringComparer.Ordinal);
+            return keys;
+        }
+
         public void setValue(string key, string value, bool save = false)
         {
             lock (values)
