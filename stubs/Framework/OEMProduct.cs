@@ -7,7 +7,7 @@ namespace Obremex.Framework.Model.Dummy
     [Serializable]
     public class OEMProduct
     {
-        public string ProductName { get; set; }
+        public string ProductName { get; set; } = "";
         public string UrlBuy { get; set; }
         public string UrlWebSite { get; set; }
         /// <summary>
