@@ -340,7 +340,7 @@ namespace Obremex.Download
             this.llLogin.TabIndex = 34;
             this.llLogin.TabStop = true;
             this.llLogin.Text = "登录";
-            this.llLogin.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.llLogin.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.llLogin.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llLogin_LinkClicked);
             // 
             // lblUserInfo
