@@ -156,17 +156,19 @@ namespace Obremex.Download.Engine
 
         void run(List<Site> queued)
         {
-            try
+            foreach (Site site in queued)
             {
-                foreach (Site site in queued)
+                if (cancelled) break;
+                try
                 {
-                    if (cancelled) break;
                     gather(site);
                 }
-            }
-            catch (Exception err)
-            {
-                Global.logs.AddDebug(err.ToString(), true);
+                catch (Exception err)
+                {
+                    // A site whose page fails ends with the error; the next site still runs.
+                    Global.logs.AddDebug(err.ToString(), true);
+                    finish(site, err.Message);
+                }
             }
             Status = cancelled ? GatherStatus.abort : GatherStatus.over;
         }
@@ -197,10 +199,19 @@ namespace Obremex.Download.Engine
             {
                 if (cancelled) break;
                 set.Status = SetStatus.PrepareProcess;
-                foreach (FileEntity file in site.CurrentTemplate.pyGet<List<FileEntity>>("sys", "get_files", RequestHelper.Instance.GetString(set.Url), set.Url) ?? new List<FileEntity>())
+                try
                 {
-                    file.Url = absolute(set.Url, file.Url);
-                    set.Files.Add(file);
+                    foreach (FileEntity file in site.CurrentTemplate.pyGet<List<FileEntity>>("sys", "get_files", RequestHelper.Instance.GetString(set.Url), set.Url) ?? new List<FileEntity>())
+                    {
+                        file.Url = absolute(set.Url, file.Url);
+                        set.Files.Add(file);
+                    }
+                }
+                catch (Exception err)
+                {
+                    // A set whose page fails is left with no files and the error; the others go on.
+                    set.LastMessage = err.Message;
+                    Global.logs.AddDebug(string.Format("{0}: {1}", set.Url, err.Message), true);
                 }
                 set.PlanCount = set.Files.Count;
                 SpiderManager.Instance.OnSetNotify(set);
@@ -265,12 +276,13 @@ namespace Obremex.Download.Engine
             foreach (FileEntity file in set.Files)
             {
                 resumeEvent.WaitOne();
+                if (cancelled) break;
                 if ((Global.IsTrial || site.CurrentTemplate.IsTrial) && FinishedCount >= TrialFileLimit)
                 {
                     AbortCauseTrial = true;
                     cancelled = true;
+                    break;
                 }
-                if (cancelled) break;
                 string name = string.IsNullOrEmpty(file.Name) ? System.IO.Path.GetFileName(new Uri(file.Url).LocalPath) : file.Name;
                 string path = System.IO.Path.Combine(folder, fileName(name));
                 if (System.IO.File.Exists(path))
