@@ -340,7 +340,7 @@ namespace Obremex.Download
             this.llLogin.TabIndex = 34;
             this.llLogin.TabStop = true;
             this.llLogin.Text = "登录";
-            this.llLogin.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.llLogin.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.llLogin.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llLogin_LinkClicked);
             // 
             // lblUserInfo
@@ -682,6 +682,7 @@ namespace Obremex.Download
             this.cbxTemplate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxTemplate.FormattingEnabled = true;
             this.cbxTemplate.IntegralHeight = false;
+            this.cbxTemplate.ItemHeight = 21;
             this.cbxTemplate.Location = new System.Drawing.Point(96, 9);
             this.cbxTemplate.Name = "cbxTemplate";
             this.cbxTemplate.Size = new System.Drawing.Size(497, 22);

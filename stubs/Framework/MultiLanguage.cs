@@ -19,7 +19,8 @@ namespace Obremex.Framework.UI.WinForm
         static bool? isEnableMultiLanguage;
 
         /// <summary>
-        /// Until it is set, the setting IsEnableMultiLanguage (false when unset), read on first use.
+        /// Until it is set, the setting IsEnableMultiLanguage (false when unset), read on first use;
+        /// when it is on, the language of the setting CurrentLanguage is loaded then.
         /// </summary>
         public static bool IsEnableMultiLanguage
         {
@@ -28,6 +29,10 @@ namespace Obremex.Framework.UI.WinForm
                 if (isEnableMultiLanguage == null)
                 {
                     isEnableMultiLanguage = Global.config.getBoolValue("IsEnableMultiLanguage", false);
+                    if (isEnableMultiLanguage.Value)
+                    {
+                        load(Global.config.getStringValue("CurrentLanguage", ""));
+                    }
                 }
                 return isEnableMultiLanguage.Value;
             }

@@ -25,7 +25,9 @@ namespace Obremex.Download.Album
                     templates.Add(new Template(dir));
                 }
             }
-            templates.Sort((a, b) => string.Compare(a.Number, b.Number, StringComparison.Ordinal));
+            // The entries UserDefine.* open the custom template editors when selected, so they come
+            // last: reloading the list selects its first entry.
+            templates.Sort((a, b) => a.Number.StartsWith("UserDefine.") == b.Number.StartsWith("UserDefine.") ? string.Compare(a.Number, b.Number, StringComparison.Ordinal) : (a.Number.StartsWith("UserDefine.") ? 1 : -1));
             return templates;
         }
 
