@@ -46,10 +46,15 @@ namespace Microsoft.Web.WebView2.Core
         }
 
         /// <summary>
-        /// No browser runtime is used, so no folder is read or made.
+        /// Like the real runtime, makes the user data folder with its EBWebView folder (the cache)
+        /// when one is given; no browser runtime is used.
         /// </summary>
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder, string userDataFolder, CoreWebView2EnvironmentOptions options)
         {
+            if (string.IsNullOrEmpty(userDataFolder) == false)
+            {
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(userDataFolder, "EBWebView"));
+            }
             return Task.FromResult(new CoreWebView2Environment());
         }
 

@@ -57,7 +57,7 @@ namespace Obremex.Tests.Download
         {
             Assert.Equal("网页图片", Ui.Run(() => Control<ComboBox>("cbxTemplate").Text));
             Assert.Equal("网页地址", Ui.Run(() => Control<Label>("lblInput").Text));
-            Assert.False(Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Visible));
+            Assert.Equal("图片过滤", Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Text));
             Assert.Equal(folder, Ui.Run(() => Control<ComboBox>("cbxSaveFolder").Text));
             Assert.StartsWith("剩余空间:", Ui.Run(() => Control<Label>("lblFreeDiskSpace").Text));
             Assert.Empty(Ui.Messages);
@@ -68,17 +68,17 @@ namespace Obremex.Tests.Download
         {
             string rules = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Rules", "ZZTest");
             Directory.CreateDirectory(rules);
-            File.WriteAllText(Path.Combine(rules, "rule.json"), "{\"Number\":\"ZZTest\",\"Caption\":\"Test\",\"Type\":\"Spider\",\"SettingShowName\":\"私有设置\",\"UserInputText\":\"\"}");
+            File.WriteAllText(Path.Combine(rules, "rule.json"), "{\"Number\":\"ZZTest\",\"Caption\":\"Test\",\"Type\":\"Spider\",\"SettingShowName\":\"\",\"UserInputText\":\"\"}");
             try
             {
                 ComboBox templates = Control<ComboBox>("cbxTemplate");
                 Ui.Run(() => Ui.Call(form, "update_template_list", false));
                 Ui.Run(() => templates.SelectedIndex = templates.FindStringExact("Test"));
-                Assert.True(Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Visible));
-                Assert.Equal("私有设置", Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Text));
+                Assert.False(Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Visible));
                 Assert.Equal("起始地址", Ui.Run(() => Control<Label>("lblInput").Text));
                 Ui.Run(() => templates.SelectedIndex = templates.FindStringExact("网页图片"));
-                Assert.False(Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Visible));
+                Assert.True(Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Visible));
+                Assert.Equal("图片过滤", Ui.Run(() => Control<LinkLabel>("llPrivateSetting").Text));
                 Assert.Equal("网页地址", Ui.Run(() => Control<Label>("lblInput").Text));
             }
             finally

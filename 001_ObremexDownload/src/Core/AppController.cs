@@ -8,11 +8,12 @@ namespace Obremex.Download.Core
         }
 
         /// <summary>
-        /// The inner browser's cache and its user data; InnerBrowser.initialize creates them.
+        /// The browsers' cache inside their user data; the side tabs' browsers and
+        /// InnerBrowser.initialize create them.
         /// </summary>
         public static string browser_cache_path
         {
-            get { return System.Windows.Forms.Application.StartupPath + "\\BrowserCache"; }
+            get { return System.Windows.Forms.Application.StartupPath + "\\EmbedWebView2\\EBWebView"; }
         }
 
         public static string browser_userdata_path

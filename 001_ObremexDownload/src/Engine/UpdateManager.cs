@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using User = Obremex.Framework.WebServiceCaller.User;
@@ -9,17 +10,22 @@ namespace Obremex.Download.Engine
         public static readonly UpdateManager Instance = new UpdateManager();
 
         /// <summary>
-        /// Starts the program again, then ends this one.
+        /// Ends this program, then starts it again; nothing happens when the window refuses to close.
         /// </summary>
         public void restart()
         {
+            CancelEventArgs exit = new CancelEventArgs();
+            Application.Exit(exit);
+            if (exit.Cancel)
+            {
+                return;
+            }
             ProcessStartInfo start = new ProcessStartInfo(Application.ExecutablePath) { UseShellExecute = false };
             if (System.Type.GetType("Mono.Runtime") != null)
             {
                 start = new ProcessStartInfo("mono", "\"" + Application.ExecutablePath + "\"") { UseShellExecute = false };
             }
             Process.Start(start);
-            Application.Exit();
         }
 
         /// <summary>

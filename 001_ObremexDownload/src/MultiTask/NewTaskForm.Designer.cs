@@ -35,6 +35,7 @@ namespace Obremex.Download.MultiTask
             // 
             // tbxUrls
             // 
+            this.tbxUrls.AcceptsReturn = true;
             this.tbxUrls.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.tbxUrls.Location = new System.Drawing.Point(12, 36);
             this.tbxUrls.Multiline = true;
