@@ -222,7 +222,7 @@ namespace Obremex.Download.Engine
                 if (cancelled) break;
                 download(site, set);
             }
-            finish(site, cancelled ? "已取消" : "");
+            finish(site, AbortCauseTrial ? "已达试用数量限制" : cancelled ? "已取消" : "");
         }
 
         void finish(Site site, string message)
