@@ -112,6 +112,7 @@ namespace Obremex.Tests.Download
             Ui.Run(() => tabs.SelectedTab = Control<TabPage>("tpMember"));
             var browser = Ui.Field<Microsoft.Web.WebView2.WinForms.WebView2>(form, "Browser3");
             Ui.WaitFor(() => browser.CoreWebView2 != null);
+            Ui.Run(() => browser.CoreWebView2.Navigate("about:blank"));
             Ui.Run(() => Ui.Call(form, "tcPanel_Click", null, EventArgs.Empty));
             Assert.Contains(browser, Ui.Run(() => Control<TabPage>("tpMember").Controls.Cast<Control>().ToArray()));
             Assert.Equal(new Uri(Global.OfficalWebsite + "/member/"), Ui.Run(() => browser.Source));
