@@ -2,12 +2,19 @@ namespace Obremex.Download.MultiTask
 {
     partial class NewTaskForm
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblTip;
         private System.Windows.Forms.TextBox tbxUrls;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -17,6 +24,12 @@ namespace Obremex.Download.MultiTask
             base.Dispose(disposing);
         }
 
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.lblTip = new System.Windows.Forms.Label();
@@ -67,6 +80,8 @@ namespace Obremex.Download.MultiTask
             // 
             // NewTaskForm
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(484, 352);
             this.Controls.Add(this.lblTip);
@@ -79,5 +94,7 @@ namespace Obremex.Download.MultiTask
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

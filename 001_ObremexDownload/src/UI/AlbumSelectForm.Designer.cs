@@ -2,12 +2,19 @@ namespace Obremex.Download
 {
     partial class AlbumSelectForm
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.CheckedListBox clbSets;
         private System.Windows.Forms.CheckBox cbxAll;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -17,6 +24,12 @@ namespace Obremex.Download
             base.Dispose(disposing);
         }
 
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.clbSets = new System.Windows.Forms.CheckedListBox();
@@ -68,6 +81,8 @@ namespace Obremex.Download
             // AlbumSelectForm
             // 
             this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(484, 352);
             this.Controls.Add(this.clbSets);
@@ -80,5 +95,7 @@ namespace Obremex.Download
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

@@ -2,6 +2,9 @@ namespace Obremex.Download
 {
     partial class SettingForm
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.CheckBox cbxPlayMedia;
         private System.Windows.Forms.CheckBox cbxAutoShutDown;
@@ -11,6 +14,10 @@ namespace Obremex.Download
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -20,6 +27,12 @@ namespace Obremex.Download
             base.Dispose(disposing);
         }
 
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.cbxPlayMedia = new System.Windows.Forms.CheckBox();
@@ -97,6 +110,8 @@ namespace Obremex.Download
             // SettingForm
             // 
             this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(344, 216);
             this.Controls.Add(this.cbxPlayMedia);
@@ -116,5 +131,7 @@ namespace Obremex.Download
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }

@@ -2,6 +2,9 @@ namespace Obremex.Download.Album.Custom
 {
     partial class SettingForm
     {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.TextBox tbxName;
@@ -11,6 +14,10 @@ namespace Obremex.Download.Album.Custom
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
 
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -20,6 +27,12 @@ namespace Obremex.Download.Album.Custom
             base.Dispose(disposing);
         }
 
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
             this.lblName = new System.Windows.Forms.Label();
@@ -90,6 +103,8 @@ namespace Obremex.Download.Album.Custom
             // SettingForm
             // 
             this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(384, 152);
             this.Controls.Add(this.lblName);
@@ -108,5 +123,7 @@ namespace Obremex.Download.Album.Custom
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        #endregion
     }
 }
