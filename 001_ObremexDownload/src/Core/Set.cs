@@ -9,15 +9,13 @@ namespace Obremex.Download.Core
     /// </summary>
     public class Set
     {
-        public Set(Site site, string name, string url)
+        public Set(string name, string url)
         {
-            Site = site;
             Name = name;
             Url = url;
             Files = new List<FileEntity>();
         }
 
-        public Site Site { get; private set; }
         public string Name { get; private set; }
         public string Url { get; private set; }
         public List<FileEntity> Files { get; private set; }

@@ -187,7 +187,7 @@ namespace Obremex.Download.Engine
             notify(site, SiteStatus.Spider, "正在解析...");
             foreach (SetEntity entity in site.CurrentTemplate.pyGet<List<SetEntity>>("sys", "get_sets", RequestHelper.Instance.GetString(site.StartUrl), site.StartUrl) ?? new List<SetEntity>())
             {
-                site.PreviewSets.Add(new Set(site, entity.Name, absolute(site.StartUrl, entity.Url)));
+                site.PreviewSets.Add(new Set(entity.Name, absolute(site.StartUrl, entity.Url)));
             }
             if (site.PreviewSets.Count == 0 || select(site) == false)
             {
