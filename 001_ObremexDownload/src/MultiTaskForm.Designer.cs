@@ -662,6 +662,7 @@ namespace Obremex.Download
             this.cbxUrl.DropDownHeight = 280;
             this.cbxUrl.FormattingEnabled = true;
             this.cbxUrl.IntegralHeight = false;
+            this.cbxUrl.ItemHeight = 20;
             this.cbxUrl.Location = new System.Drawing.Point(96, 40);
             this.cbxUrl.Name = "cbxUrl";
             this.cbxUrl.Size = new System.Drawing.Size(497, 22);
@@ -698,6 +699,7 @@ namespace Obremex.Download
             this.cbxSaveFolder.DropDownHeight = 280;
             this.cbxSaveFolder.FormattingEnabled = true;
             this.cbxSaveFolder.IntegralHeight = false;
+            this.cbxSaveFolder.ItemHeight = 20;
             this.cbxSaveFolder.Location = new System.Drawing.Point(96, 71);
             this.cbxSaveFolder.Name = "cbxSaveFolder";
             this.cbxSaveFolder.Size = new System.Drawing.Size(426, 22);
