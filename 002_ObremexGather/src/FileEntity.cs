@@ -189,14 +189,20 @@ namespace Obremex.Gather
         public global::MSScriptControl.ScriptControl MSScriptControl { get; set; }
 
         /// <summary>
+        /// The script last given to MSScriptControl with AddCode.
+        /// </summary>
+        private string addedScript;
+
+        /// <summary>
         /// Calls the script's function named run with the matched text and returns its result as
         /// text. With no script, the input comes back unchanged.
         /// </summary>
         private string do_script(string script, string param)
         {
             if (string.IsNullOrEmpty(script)) return param;
-            // The engine is built and given code only on the first call. Later calls reuse it
-            // without AddCode, so they run the run function of the first script passed.
+            // The engine is built and given code on the first call and again whenever the script
+            // differs from the last one, so each pattern runs the run function of its own script.
+            if (script != addedScript) MSScriptControl = null;
             if (MSScriptControl == null)
             {
                 MSScriptControl = new global::MSScriptControl.ScriptControlClass();
@@ -206,6 +212,7 @@ namespace Obremex.Gather
                 MSScriptControl.Language = "JavaScript";
                 //传入脚本字符串
                 MSScriptControl.AddCode(script);
+                addedScript = script;
             }
             //启动返回计算结果
             object[] parameters = new object[] { param };
@@ -230,6 +237,8 @@ namespace Obremex.Gather
                 // Lines may end in \n or \r\n; the \r is stripped so that it does not become part
                 // of the replacement text.
                 string[] rv = item.Replace("\r", "").Split(' ');
+                // An empty line, or a rule with an empty old value, has nothing to replace.
+                if (rv[0].Length == 0) continue;
                 if (rv.Length == 0 || rv.Length > 2)
                 {
                     continue;

@@ -149,13 +149,19 @@ namespace Obremex.Gather
         public global::MSScriptControl.ScriptControl MSScriptControl { get; set; }
 
         /// <summary>
+        /// The script last given to MSScriptControl with AddCode.
+        /// </summary>
+        private string addedScript;
+
+        /// <summary>
         /// Passes param to the script's run function. An empty script returns param unchanged.
         /// </summary>
         private string do_script(string script, string param)
         {
             if (string.IsNullOrEmpty(script)) return param;
-            // Built and loaded on the first call only; every later call runs the run function of
-            // that first script, whatever script is passed.
+            // Built and loaded on the first call and again whenever the script differs from the
+            // last one, so every call runs the run function of the script it is passed.
+            if (script != addedScript) MSScriptControl = null;
             if (MSScriptControl == null)
             {
                 MSScriptControl = new global::MSScriptControl.ScriptControlClass();
@@ -165,6 +171,7 @@ namespace Obremex.Gather
                 MSScriptControl.Language = "JavaScript";
                 //传入脚本字符串
                 MSScriptControl.AddCode(script);
+                addedScript = script;
             }
             //启动返回计算结果
             object[] parameters = new object[] { param };
@@ -188,6 +195,8 @@ namespace Obremex.Gather
             {
                 // The \r is removed so that \r\n line ends do not leak into the replacement text.
                 string[] rv = item.Replace("\r", "").Split(' ');
+                // An empty line, or a rule with an empty old value, has nothing to replace.
+                if (rv[0].Length == 0) continue;
                 if (rv.Length == 0 || rv.Length > 2)
                 {
                     continue;

@@ -31,10 +31,11 @@ namespace Obremex.Tests.Gather
             url.JSCode = "function run(v) { return v.toUpperCase(); }";
             url.IsNeedDownload = 1;
             RegexPattern name = pattern("FileName", "(?<=alt=\")[^\"]+");
-            name.Replace = "old\r\nzz";
+            name.Replace = "old\r\n\r\nzz\r\n";
             name.DefaultValue = "noname";
             RegexPattern title = pattern("FileTitle", "(?<=<p>)[^<]+", "All");
             title.Replace = "t T";
+            title.JSCode = "function run(v) { return v + '!'; }";
             title.IsNeedDownload = 1;
             string html = "<img src=\"http://a/b.jpg\" alt=\"old\"><p>t1</p><p>t2</p>";
 
@@ -43,7 +44,7 @@ namespace Obremex.Tests.Gather
             Assert.Single(list);
             Assert.Equal("HTTP://A/B.JPG", (string)list[0]["Values"]["FileUrl"]);
             Assert.Equal("noname", (string)list[0]["Values"]["FileName"]);
-            Assert.Equal("T2", (string)list[0]["Values"]["FileTitle"]);
+            Assert.Equal("T2!", (string)list[0]["Values"]["FileTitle"]);
             Assert.Equal("FileUrl,FileTitle", (string)list[0]["DownloadKey"]);
         }
 
@@ -55,6 +56,15 @@ namespace Obremex.Tests.Gather
             Assert.Equal("\"12\"", new SetEntity().detach_values(rule("count:(?<=total:)\\d+"), "total:12"));
             Assert.Equal("", new SetEntity().detach_values(rule("json:missing"), json));
             Assert.Equal("", new SetEntity().detach_values(rule("json:list"), "not json"));
+
+            RegexPattern name = pattern("SetName", "(?<=<h1>)[^<]+");
+            name.JSCode = "function run(v) { return v.toUpperCase(); }";
+            name.Replace = "A B\n";
+            RegexPattern url = pattern("SetUrl", "(?<=href=\")[^\"]+");
+            url.JSCode = "function run(v) { return v + '/'; }";
+            JArray list = JArray.Parse(new SetEntity().detach_values(rule("plain", name, url), "<h1>album</h1><a href=\"http://h/s\">"));
+            Assert.Equal("BLBUM", (string)list[0]["Values"]["SetName"]);
+            Assert.Equal("http://h/s/", (string)list[0]["Values"]["SetUrl"]);
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace Obremex.Tests.Gather
             Assert.Equal(new[] { "1.jpg" }, images("First").Match(Html));
             Assert.Equal(new[] { "2.jpg" }, images("Last").Match(Html));
             Assert.Empty(images("All").Match(null));
+            Assert.Equal(new[] { "none" }, new RegexPattern() { Pattern = "", DefaultValue = "none" }.Match(Html));
         }
 
         [Fact]

@@ -69,6 +69,7 @@ def detach_sets(rule, content):
             Assert.Null(s.pyGet<string>("missing", "x"));
             Assert.Null(s.pyGet<List<string>>("table", "x"));
             Assert.Null(s.pyGet<List<int>>("split", "a"));
+            Assert.False(s.pyGet<bool>("split", "a"));
             Assert.Contains(Obremex.CommonLib.App.Global.logs.getDebug(9999), line => line.Contains("sys:refuse:运行脚本时发生错误：bad input"));
             Assert.Null(new Script() { SourceCode = "def broken(:" }.pyGet<string>("broken", "x"));
         }

@@ -82,6 +82,7 @@ namespace Obremex.Gather.Model
             if (string.IsNullOrEmpty(Pattern) && !string.IsNullOrEmpty(DefaultValue))
             {
                 nodes.Add(DefaultValue);
+                return nodes;
             }
             try
             {

@@ -22,10 +22,10 @@ namespace Obremex.Gather.Model
         #region 铿速动态解释器 iron python
 
         /// <summary>
-        /// Shared by every instance, but each constructor overwrites it with a fresh engine. An
-        /// instance's _scope belongs to whichever engine existed when that instance was built.
+        /// Each instance has its own engine, built by its constructor; its _scope belongs to that
+        /// engine.
         /// </summary>
-        static Microsoft.Scripting.Hosting.ScriptEngine _engine;
+        Microsoft.Scripting.Hosting.ScriptEngine _engine;
         Microsoft.Scripting.Hosting.ScriptScope _scope = null;
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace Obremex.Gather.Model
             if (_engine == null) return false;
             if (_scope == null) return false;
             // This is a plain text test on the source, not a lookup in the scope. For "get", a
-            // script defining "get_list" also matches, and so does a "def get" inside a comment or
-            // string.
-            if (SourceCode.Contains("def " + fn_name))
+            // line must start with "def get(": "def get_list(" or a commented "# def get(" does not
+            // count.
+            if (Regex.IsMatch(SourceCode, @"^def\s+" + Regex.Escape(fn_name) + @"\s*\(", RegexOptions.Multiline))
                 return true;
             else
                 return false;
@@ -129,7 +129,7 @@ namespace Obremex.Gather.Model
                 }
 
                 //把import部分的string替换为tx_str
-                SourceCode = Regex.Replace(SourceCode, @"(?<=import\s+.*?)string", "tx_str");
+                SourceCode = Regex.Replace(SourceCode, @"(?<=import\s+[\w., \t]*?)\bstring\b", "tx_str");
 
                 // The hash is taken after both rewrites, and the rewrites leave already-rewritten
                 // text unchanged. Repeated calls with the same source therefore hit the cache and
@@ -172,6 +172,8 @@ namespace Obremex.Gather.Model
                         result = func(content);
                     else
                         result = func(content, param);
+                    // A result that is not a bool, such as None or a number, counts as false.
+                    if (!(result is bool)) result = false;
                 }
                 else if (type == typeof(object))
                 {
