@@ -1155,6 +1155,7 @@ namespace Obremex.Download
             var g = Graphics.FromImage(image);
 
             g.CopyFromScreen(this.Left, this.Top, 0, 0, new Size(this.Width, this.Height));
+            g.Dispose();
 
             FeedbackForm f = new FeedbackForm();
             f._img = image;

@@ -1185,17 +1185,24 @@ namespace Obremex.Download
                 Obremex.CommonLib.Net.PIWebRequest request = new Obremex.CommonLib.Net.PIWebRequest();
                 string Data = string.Format("BizCode=GetNotice&token={0}&ProductCode={1}", Global.Token, Global.ProductCode);
                 string html = User.Instance.WSCall(false, "PPDownloader", Data, "");
-                dictionaries.Clear();
-                foreach (var item in RegexHelper.MatchStringSingleLine(html,"{\"OrgID\".*?}"))
+                lock (dictionaries)
                 {
-                    string ID = RegexHelper.MatchOnceMultiLine(item, @"(?<=""ID"":)\d+");
-                    if (string.IsNullOrEmpty(ID))
+                    dictionaries.Clear();
+                    foreach (var item in RegexHelper.MatchStringSingleLine(html,"{\"OrgID\".*?}"))
                     {
-                        continue;
+                        string ID = RegexHelper.MatchOnceMultiLine(item, @"(?<=""ID"":)\d+");
+                        if (string.IsNullOrEmpty(ID))
+                        {
+                            continue;
+                        }
+                        DateTime? dt=TimeHelper.FromString(RegexHelper.MatchOnceMultiLine(item, "(?<=\"BizDate\":\").*?(?=\")"), "yyyy-MM-ddTHH:mm:ss");
+                        string title = RegexHelper.MatchOnceMultiLine(item, "(?<=\"Title\":\").*?(?=\")");
+                        if (dt == null)
+                        {
+                            continue;
+                        }
+                        dictionaries.Add(new CommonLib.Model.Dictionary() { Key = ID, Value=dt.Value.ToString("MM-dd")+" "+title });
                     }
-                    DateTime? dt=TimeHelper.FromString(RegexHelper.MatchOnceMultiLine(item, "(?<=\"BizDate\":\").*?(?=\")"), "yyyy-MM-ddTHH:mm:ss");
-                    string title = RegexHelper.MatchOnceMultiLine(item, "(?<=\"Title\":\").*?(?=\")");
-                    dictionaries.Add(new CommonLib.Model.Dictionary() { Key = ID, Value=dt.Value.ToString("MM-dd")+" "+title });
                 }
             }));
             thread.Start();
@@ -1204,21 +1211,28 @@ namespace Obremex.Download
         DateTime dtLastNoticeShow = DateTime.MinValue;
         private void change_notice() 
         {
-            if(dictionaries.Count<=0)
+            lock (dictionaries)
             {
-                return;
-            }
-            CommonLib.Model.Dictionary dic= dictionaries[notice_last_show_index];
-            if(dic==null)
-            {
-                return;
-            }
-            lblNotice.Text = dic.Value;
-            lblNotice.Tag = dic.Key;
-            notice_last_show_index++;
-            if(notice_last_show_index>=dictionaries.Count)
-            {
-                notice_last_show_index = 0;
+                if(dictionaries.Count<=0)
+                {
+                    return;
+                }
+                if (notice_last_show_index >= dictionaries.Count)
+                {
+                    notice_last_show_index = 0;
+                }
+                CommonLib.Model.Dictionary dic= dictionaries[notice_last_show_index];
+                if(dic==null)
+                {
+                    return;
+                }
+                lblNotice.Text = dic.Value;
+                lblNotice.Tag = dic.Key;
+                notice_last_show_index++;
+                if(notice_last_show_index>=dictionaries.Count)
+                {
+                    notice_last_show_index = 0;
+                }
             }
         }
 

@@ -1096,6 +1096,10 @@ namespace Obremex.Download
             }
             // Each browser takes its start address when it is created, so _url1 to _url3 must be
             // assigned by the branches above before this point.
+            // A browser from an earlier call is disposed first, which also takes it off its tab.
+            Browser1?.Dispose();
+            Browser2?.Dispose();
+            Browser3?.Dispose();
             Browser1 = new Obremex.Download.Core.EmbedBrowser(_url1);
             SafeInitializeWebViewAsync(Browser1);
             Browser1.Dock = DockStyle.Fill;
@@ -1109,7 +1113,10 @@ namespace Obremex.Download
             Browser3.Dock = DockStyle.Fill;
             tpMember.Controls.Add(Browser3);
 
+            tpDownload.Controls["pbxWechat"]?.Dispose();
+            tpDownload.Controls["pbxOfficialAccount"]?.Dispose();
             PictureBox pbxWechat = new PictureBox();
+            pbxWechat.Name = "pbxWechat";
             pbxWechat.Top = cbxTemplate.Top;
             // Both images are 108 px squares, placed 20 px right of the batch-add button and then
             // 10 px apart, anchored to the top right.
@@ -1121,6 +1128,7 @@ namespace Obremex.Download
             tpDownload.Controls.Add(pbxWechat);
 
             PictureBox pbxOfficialAccount = new PictureBox();
+            pbxOfficialAccount.Name = "pbxOfficialAccount";
             pbxOfficialAccount.Top = cbxTemplate.Top;
             pbxOfficialAccount.Width = pbxOfficialAccount.Height = 108;
             pbxOfficialAccount.Left = pbxWechat.Right + 10;
@@ -1168,6 +1176,7 @@ namespace Obremex.Download
                         if (string.IsNullOrEmpty(language))
                         {
                             Global.config.setValue("CurrentLanguage", RegexHelper.MatchOnceMultiLine(pattern, "(?<=<DefaultLanguage>).*?(?=</DefaultLanguage>)"), true);
+                            language = Global.config.getStringValue("CurrentLanguage", "");
                         }
                         MultiLanguage.load(language);
                     }
