@@ -279,17 +279,17 @@ namespace Obremex.Gather
                         if (jo != null)
                         {
                             var joName = pattern.Replace("json:", "");
-                            JArray oa = jo[joName] as JArray;
-                            JArray ebd = new JArray();
-                            int detach_count = Math.Min(detachCount, oa.Count);
-                            if (oa != null)
+                            JArray jsonArray = jo[joName] as JArray;
+                            JArray detached = new JArray();
+                            int detach_count = Math.Min(detachCount, jsonArray.Count);
+                            if (jsonArray != null)
                             {
                                 // index starts at 1 and counts the items already added, so the
                                 // loop stops right after adding item number detach_count.
                                 int index = 1;
-                                foreach (JToken eaJo in oa)
+                                foreach (JToken token in jsonArray)
                                 {
-                                    ebd.Add(eaJo);
+                                    detached.Add(token);
                                     if (index >= detach_count)
                                     {
                                         //说明足够了
@@ -297,7 +297,7 @@ namespace Obremex.Gather
                                     }
                                     index++;
                                 }
-                                return JsonConvert.SerializeObject(ebd);
+                                return JsonConvert.SerializeObject(detached);
                             }
                         }
                     }
@@ -317,10 +317,10 @@ namespace Obremex.Gather
                     {
                         int count = 0;
                         var patternCount = pattern.Replace("count:", "");
-                        var nodes2 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(content, patternCount);
-                        int.TryParse(nodes2, out count);
+                        var countText = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(content, patternCount);
+                        int.TryParse(countText, out count);
                         count = Math.Min(detachCount, count);
-                        return JsonConvert.SerializeObject(nodes2);
+                        return JsonConvert.SerializeObject(countText);
                     }
                     catch (Exception)
                     {
@@ -339,24 +339,24 @@ namespace Obremex.Gather
                 }
                 // All patterns write into this one entity, so the output is always a list holding
                 // exactly one item.
-                Entity eb = new Entity();
+                Entity entity = new Entity();
                 foreach (var itemRegexPattern in rule.cacheListRegexPatternDetachValue)
                 {
                     var nodes = itemRegexPattern.Match(content);
-                    foreach (var item1 in nodes)
+                    foreach (var node in nodes)
                     {
-                        string eatValue = item1;
+                        string matchValue = node;
                         // The order is script first, then the replace rules, then the default
                         // value when the result is empty.
-                        eatValue = do_script(itemRegexPattern.JSCode, eatValue);
-                        var eatOutput = replace_value(eatValue, itemRegexPattern.Replace);
-                        if (string.IsNullOrEmpty(eatOutput))
+                        matchValue = do_script(itemRegexPattern.JSCode, matchValue);
+                        var output = replace_value(matchValue, itemRegexPattern.Replace);
+                        if (string.IsNullOrEmpty(output))
                         {
-                            eatOutput = itemRegexPattern.DefaultValue;
+                            output = itemRegexPattern.DefaultValue;
                         }
                         // Keyed by the pattern's Number. With ResultSelect "All", each later match
                         // overwrites the earlier one, so the last match is kept.
-                        eb.SetValue(itemRegexPattern.Number, eatOutput);
+                        entity.SetValue(itemRegexPattern.Number, output);
                         if (itemRegexPattern.ResultSelect != "All")
                         {
                             break;
@@ -366,14 +366,14 @@ namespace Obremex.Gather
                     // is trimmed below to "a,b".
                     if (itemRegexPattern.IsNeedDownload == 1)
                     {
-                        eb.DownloadKey += itemRegexPattern.Number + ",";
+                        entity.DownloadKey += itemRegexPattern.Number + ",";
                     }
                 }
-                if (eb.DownloadKey.Length > 0)
+                if (entity.DownloadKey.Length > 0)
                 {
-                    eb.DownloadKey = eb.DownloadKey.Substring(0, eb.DownloadKey.Length - 1);
+                    entity.DownloadKey = entity.DownloadKey.Substring(0, entity.DownloadKey.Length - 1);
                 }
-                list_entity.Add(eb);
+                list_entity.Add(entity);
                 return JsonConvert.SerializeObject(list_entity);
             }
             return "";

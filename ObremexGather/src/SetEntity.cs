@@ -236,17 +236,17 @@ namespace Obremex.Gather
                         if (jo != null)
                         {
                             var joName = pattern.Replace("json:", "");
-                            JArray oa = jo[joName] as JArray;
-                            JArray ebd = new JArray();
-                            int detach_count = Math.Min(detachCount, oa.Count);
-                            if (oa != null)
+                            JArray jsonArray = jo[joName] as JArray;
+                            JArray detached = new JArray();
+                            int detach_count = Math.Min(detachCount, jsonArray.Count);
+                            if (jsonArray != null)
                             {
                                 // Counting starts at 1, so the break comes right after the
                                 // detach_count-th item is added.
                                 int index = 1;
-                                foreach (JToken eaJo in oa)
+                                foreach (JToken token in jsonArray)
                                 {
-                                    ebd.Add(eaJo);
+                                    detached.Add(token);
                                     if (index >= detach_count)
                                     {
                                         //说明足够了
@@ -254,7 +254,7 @@ namespace Obremex.Gather
                                     }
                                     index++;
                                 }
-                                return JsonConvert.SerializeObject(ebd);
+                                return JsonConvert.SerializeObject(detached);
                             }
                         }
                     }
@@ -273,10 +273,10 @@ namespace Obremex.Gather
                     {
                         int count = 0;
                         var patternCount = pattern.Replace("count:", "");
-                        var nodes2 = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(content, patternCount);
-                        int.TryParse(nodes2, out count);
+                        var countText = Obremex.CommonLib.Util.RegexHelper.MatchOnceMultiLine(content, patternCount);
+                        int.TryParse(countText, out count);
                         count = Math.Min(detachCount, count);
-                        return JsonConvert.SerializeObject(nodes2);
+                        return JsonConvert.SerializeObject(countText);
                     }
                     catch (Exception)
                     {
@@ -294,22 +294,22 @@ namespace Obremex.Gather
                 }
                 // A single entity collects every pattern's value, so the JSON list always has one
                 // element.
-                Entity eb = new Entity();
+                Entity entity = new Entity();
                 foreach (var itemRegexPattern in rule.cacheListRegexPatternDetachValue)
                 {
                     var nodes = itemRegexPattern.Match(content);
-                    foreach (var item1 in nodes)
+                    foreach (var node in nodes)
                     {
-                        string eatValue = item1;
+                        string matchValue = node;
                         // The script runs before the replace rules, and the default value applies
                         // only when both leave the text empty.
-                        eatValue = do_script(itemRegexPattern.JSCode, eatValue);
-                        var eatOutput = replace_value(eatValue, itemRegexPattern.Replace);
-                        if (string.IsNullOrEmpty(eatOutput))
+                        matchValue = do_script(itemRegexPattern.JSCode, matchValue);
+                        var output = replace_value(matchValue, itemRegexPattern.Replace);
+                        if (string.IsNullOrEmpty(output))
                         {
-                            eatOutput = itemRegexPattern.DefaultValue;
+                            output = itemRegexPattern.DefaultValue;
                         }
-                        eb.SetValue(itemRegexPattern.Number, eatOutput);
+                        entity.SetValue(itemRegexPattern.Number, output);
                         // Any value other than "All" stops after the first item; with "All", later
                         // matches overwrite the same key.
                         if (itemRegexPattern.ResultSelect != "All")
@@ -320,14 +320,14 @@ namespace Obremex.Gather
                     // Numbers are joined with a trailing comma, which is removed after the loop.
                     if (itemRegexPattern.IsNeedDownload == 1)
                     {
-                        eb.DownloadKey += itemRegexPattern.Number + ",";
+                        entity.DownloadKey += itemRegexPattern.Number + ",";
                     }
                 }
-                if (eb.DownloadKey.Length > 0)
+                if (entity.DownloadKey.Length > 0)
                 {
-                    eb.DownloadKey = eb.DownloadKey.Substring(0, eb.DownloadKey.Length - 1);
+                    entity.DownloadKey = entity.DownloadKey.Substring(0, entity.DownloadKey.Length - 1);
                 }
-                list_entity.Add(eb);
+                list_entity.Add(entity);
                 return JsonConvert.SerializeObject(list_entity);
             }
             return "";
