@@ -62,7 +62,7 @@ namespace Obremex.Download
 
         #region 皮肤
         /// <summary>
-        /// Set by New and nofity_site, and consumed by check_update_data. Notifications only raise
+        /// Set by New and notify_site, and consumed by check_update_data. Notifications only raise
         /// the flag, and the timer does the rebuild.
         /// </summary>
         private bool is_update_row_data;
@@ -944,7 +944,7 @@ namespace Obremex.Download
         }
 
         /// <summary>
-        /// Tag holds the language code set by update_language_memu. The choice is saved only when
+        /// Tag holds the language code set by update_language_menu. The choice is saved only when
         /// loading succeeds.
         /// </summary>
         private void tsmiLanguage_Item_Click(object sender, EventArgs e)
@@ -958,7 +958,7 @@ namespace Obremex.Download
                 Global.config.setValue("CurrentLanguage", item.Tag.ToString(), true);
 
 
-                update_language_memu();
+                update_language_menu();
                 
                 
                 setTitle();
@@ -1015,7 +1015,7 @@ namespace Obremex.Download
         /// menu text "English". Items are matched by text, so repeated calls add no duplicates. The
         /// check mark follows CurrentLanguage.
         /// </summary>
-        void update_language_memu()
+        void update_language_menu()
         {
             var currentLanguage = Global.config.getStringValue("CurrentLanguage", "");
             List<string> ls = MultiLanguage.getSupportLanguageList();

@@ -992,7 +992,7 @@ namespace Obremex.Download
             WinFormHelper.call_python(this, "init", "run", this, null);
             if (MultiLanguage.IsEnableMultiLanguage)
             {
-                this.update_language_memu();
+                this.update_language_menu();
                 this.update_ui_text();
                 this.CheckDiskFreeSpace();
             }
@@ -1023,8 +1023,8 @@ namespace Obremex.Download
             {
                 Global.config.setBoolValue("IsLogDebug", true, false);
             }
-            Obremex.Download.Engine.SpiderManager.Instance.SiteNotify += new Obremex.Download.Engine.SpiderManager.NotifyHandlerSite(nofity_site);
-            Obremex.Download.Engine.SpiderManager.Instance.SetNotify += new Obremex.Download.Engine.SpiderManager.NotifyHandlerSet(nofity_set);
+            Obremex.Download.Engine.SpiderManager.Instance.SiteNotify += new Obremex.Download.Engine.SpiderManager.NotifyHandlerSite(notify_site);
+            Obremex.Download.Engine.SpiderManager.Instance.SetNotify += new Obremex.Download.Engine.SpiderManager.NotifyHandlerSet(notify_set);
             this.timerMonitor.Start();
             if (string.IsNullOrEmpty(Global.config.getValue("ResourceSaveFolder")))
             {
@@ -1173,7 +1173,7 @@ namespace Obremex.Download
             System.Diagnostics.Process.Start(Global.OfficalWebsite + "/QuestionView.aspx");
         }
 
-        private void tsmiTourial_Click(object sender, EventArgs e)
+        private void tsmiTutorial_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start(Obremex.CommonLib.App.Global.OfficalWebsite + "/ppdownloader-help.htm");
         }
@@ -1185,9 +1185,9 @@ namespace Obremex.Download
                 Obremex.CommonLib.Net.PIWebRequest request = new Obremex.CommonLib.Net.PIWebRequest();
                 string Data = string.Format("BizCode=GetNotice&token={0}&ProductCode={1}", Global.Token, Global.ProductCode);
                 string html = User.Instance.WSCall(false, "PPDownloader", Data, "");
-                lock (dictionaries)
+                lock (notices)
                 {
-                    dictionaries.Clear();
+                    notices.Clear();
                     foreach (var item in RegexHelper.MatchStringSingleLine(html,"{\"OrgID\".*?}"))
                     {
                         string ID = RegexHelper.MatchOnceMultiLine(item, @"(?<=""ID"":)\d+");
@@ -1201,35 +1201,35 @@ namespace Obremex.Download
                         {
                             continue;
                         }
-                        dictionaries.Add(new CommonLib.Model.Dictionary() { Key = ID, Value=dt.Value.ToString("MM-dd")+" "+title });
+                        notices.Add(new CommonLib.Model.Dictionary() { Key = ID, Value=dt.Value.ToString("MM-dd")+" "+title });
                     }
                 }
             }));
             thread.Start();
         }
-        List<CommonLib.Model.Dictionary> dictionaries = new List<CommonLib.Model.Dictionary>();
+        List<CommonLib.Model.Dictionary> notices = new List<CommonLib.Model.Dictionary>();
         DateTime dtLastNoticeShow = DateTime.MinValue;
         private void change_notice() 
         {
-            lock (dictionaries)
+            lock (notices)
             {
-                if(dictionaries.Count<=0)
+                if(notices.Count<=0)
                 {
                     return;
                 }
-                if (notice_last_show_index >= dictionaries.Count)
+                if (notice_last_show_index >= notices.Count)
                 {
                     notice_last_show_index = 0;
                 }
-                CommonLib.Model.Dictionary dic= dictionaries[notice_last_show_index];
-                if(dic==null)
+                CommonLib.Model.Dictionary notice= notices[notice_last_show_index];
+                if(notice==null)
                 {
                     return;
                 }
-                lblNotice.Text = dic.Value;
-                lblNotice.Tag = dic.Key;
+                lblNotice.Text = notice.Value;
+                lblNotice.Tag = notice.Key;
                 notice_last_show_index++;
-                if(notice_last_show_index>=dictionaries.Count)
+                if(notice_last_show_index>=notices.Count)
                 {
                     notice_last_show_index = 0;
                 }

@@ -252,12 +252,12 @@ namespace Obremex.Download
         /// Notifications only raise the flag. The rows are rebuilt by check_update_data on the UI
         /// timer, not inside the callback.
         /// </summary>
-        private void nofity_set(Obremex.Download.Core.Set set)
+        private void notify_set(Obremex.Download.Core.Set set)
         {
             is_update_row_data = true;
         }
 
-        private void nofity_site(Obremex.Download.Core.Site site)
+        private void notify_site(Obremex.Download.Core.Site site)
         {
             // Only Spider and Detaching changes force a row rebuild. Other status changes show up
             // through the per-tick invalidate.
@@ -321,7 +321,7 @@ namespace Obremex.Download
             lblTip.Text = Global.Tip;
             // Retried on every tick until at least one notice has loaded. Each call starts a
             // background thread that clears and refills the list.
-            if (dictionaries.Count == 0)
+            if (notices.Count == 0)
             {
                 CheckNotice();
             }
@@ -1140,7 +1140,7 @@ namespace Obremex.Download
 
         private void tsmiLanguage_DropDownOpening(object sender, EventArgs e)
         {
-            update_language_memu();
+            update_language_menu();
         }
 
         /// <summary>
