@@ -60,7 +60,6 @@ namespace Obremex.Download
         /// </summary>
         SmartList<object> listDGVRData = new SmartList<object>();
 
-        #region 皮肤
         /// <summary>
         /// Set by New and notify_site, and consumed by check_update_data. Notifications only raise
         /// the flag, and the timer does the rebuild.
@@ -73,9 +72,6 @@ namespace Obremex.Download
         private string _url2 = "";
         private string _url3 = "";
 
-        #endregion
-
-        #region 已重构
         private void cbxTemplate_DrawItem(object sender, DrawItemEventArgs e)
         {
             // WinForms calls DrawItem with an Index of -1 when there is no item to draw.
@@ -94,7 +90,6 @@ namespace Obremex.Download
 
             brush.Dispose();
         }
-        #endregion
 
         /// <summary>
         /// The save-folder check runs before the cancel branch. Cancelling a running job while the
@@ -1065,7 +1060,7 @@ namespace Obremex.Download
             }.Start();
         }
 
-        #region SkinMangager
+        #region SiteSetData
 
         /// <summary>
         /// update_rows_data writes these fields, while the grid's cell reader and btnClear_Click
