@@ -515,7 +515,7 @@ namespace Obremex.Download
             string strProductName = "";
             if (Obremex.Framework.Cloud.OEMManager.Instance.isOEM)
             {
-                strProductName = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).ProductName;
+                strProductName = Obremex.Gather.ProductEntity.Instance.entity.ProductName;
             }
             else
             {
@@ -527,7 +527,7 @@ namespace Obremex.Download
             this.Text = string.Format("{0} {1} {2}", strProductName, Application.ProductVersion, strTip);
 
             notifyIcon1.Visible = false;
-            notifyIcon1.Text = ((Obremex.Framework.Model.Dummy.OEMProduct)Obremex.Gather.ProductEntity.Instance.entity).ProductName;
+            notifyIcon1.Text = Obremex.Gather.ProductEntity.Instance.entity.ProductName;
         }
 
         /// <summary>
