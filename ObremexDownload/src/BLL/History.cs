@@ -71,8 +71,8 @@ namespace Obremex.Download.BLL
 
         public static List<Model.SaveHistory> get_save_history(int max)
         {
-            List<Model.SaveHistory> found = HistoryFile.load().Saves;
-            return found.GetRange(0, System.Math.Min(max, found.Count));
+            List<Model.SaveHistory> saves = HistoryFile.load().Saves;
+            return saves.GetRange(0, System.Math.Min(max, saves.Count));
         }
     }
 }

@@ -269,9 +269,9 @@ namespace Obremex.Download.Engine
             string folder = Global.config.getValue("ResourceSaveFolder");
             if (string.IsNullOrEmpty(site.Name) == false && Global.config.getValue("NoWebSiteName") != "1")
             {
-                folder = System.IO.Path.Combine(folder, fileName(site.Name));
+                folder = System.IO.Path.Combine(folder, safeFileName(site.Name));
             }
-            folder = System.IO.Path.Combine(folder, fileName(set.ToString()));
+            folder = System.IO.Path.Combine(folder, safeFileName(set.ToString()));
             Directory.CreateDirectory(folder);
             foreach (FileEntity file in set.Files)
             {
@@ -284,7 +284,7 @@ namespace Obremex.Download.Engine
                     break;
                 }
                 string name = string.IsNullOrEmpty(file.Name) ? System.IO.Path.GetFileName(new Uri(file.Url).LocalPath) : file.Name;
-                string path = System.IO.Path.Combine(folder, fileName(name));
+                string path = System.IO.Path.Combine(folder, safeFileName(name));
                 if (System.IO.File.Exists(path))
                 {
                     set.FilterCount++;
@@ -324,7 +324,7 @@ namespace Obremex.Download.Engine
         /// <summary>
         /// The text with the characters a file name may not hold replaced by "_"; "_" for none.
         /// </summary>
-        static string fileName(string text)
+        static string safeFileName(string text)
         {
             foreach (char c in System.IO.Path.GetInvalidFileNameChars())
             {
