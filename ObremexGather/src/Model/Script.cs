@@ -317,7 +317,7 @@ namespace Obremex.Gather.Model
                         ll = func_ret as List;
                         // A string returned by the script is taken as an error message. It is
                         // thrown, caught below and logged, so the caller gets null.
-                        if (func_ret.GetType() == "a".GetType())
+                        if (func_ret is string)
                         {
                             throw new Exception(string.Format("运行脚本时发生错误：{0}", func_ret.ToString()));
                         }
