@@ -24,7 +24,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Obremex.CommonLib.Net;
 using System.Reflection;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;

@@ -1182,7 +1182,6 @@ namespace Obremex.Download
         {
             Thread thread = new Thread(new ThreadStart(() => 
             {
-                Obremex.CommonLib.Net.PIWebRequest request = new Obremex.CommonLib.Net.PIWebRequest();
                 string Data = string.Format("BizCode=GetNotice&token={0}&ProductCode={1}", Global.Token, Global.ProductCode);
                 string html = User.Instance.WSCall(false, "PPDownloader", Data, "");
                 lock (notices)
